@@ -1,0 +1,86 @@
+using System;
+using System.IO;
+using System.Globalization;
+using System.Reflection;
+
+
+namespace Video
+{
+    /// <summary>
+    /// Process-wide logger reached through Instance; the constructor is private.
+    /// </summary>
+    public sealed class Log
+    {
+        #region Singleton del Log
+        private static object objSynformultithread = new object();//solo per non far fare l'esecuzione contemporaneamente a due oggetti
+
+        /// <summary>
+        /// volatile so a thread passing the unlocked null check sees a fully built instance.
+        /// </summary>
+        private static volatile Log instSingleton;
+        private Log()
+        {
+        }
+
+        public void LogMyError(string logMessage, string dir)
+        {
+            Assembly asm = Assembly.GetEntryAssembly();
+            // Directory of the running executable, everything before the last backslash of its
+            // path.
+            string s = asm.Location.Substring(0, asm.Location.LastIndexOf("\\"));
+
+            string stile;
+            TextWriter w;
+            // Today's date in en-US short form with slashes turned into underscores, since '/'
+            // cannot appear in a file name.
+            stile = DateTime.Today.ToString("d", CultureInfo.CreateSpecificCulture("en-US"));
+            stile = stile.Replace('/', '_');
+
+            // The file is built under the executable's directory while the folder check below uses
+            // dir, so the two can differ.
+            string nomefile = s + "\\Logs\\WelneLixLog" + stile + ".sin";
+
+            if (!Directory.Exists(dir + "\\Logs"))
+            {
+                Directory.CreateDirectory(dir + "\\Logs");
+            }
+            try
+            {
+                w = new StreamWriter(nomefile, true);
+                w.WriteLine("{0} {1} {2} {3} ", "\r\nLog Entry : ", DateTime.Now.ToString("dddd gg/mm/aaaa HH:mm:ss"), " - > ", logMessage);
+                w.Close();
+            }
+            catch
+            {
+                // On any failure the same message is retried with the executable directory; if
+                // that keeps failing the recursion does not stop until the stack overflows.
+                LogMyError(logMessage, s);
+            }
+        }
+
+        public static Log Instance
+        {
+            get
+            {
+                // Double-checked locking: the outer check skips the lock once the instance exists,
+                // the inner one stops two threads each creating one.
+                if (instSingleton == null)
+                {
+                    lock (objSynformultithread)
+                    {
+                        if (instSingleton == null)
+                            instSingleton = new Log();
+                    }
+                }
+
+                return instSingleton;
+            }
+
+
+        }
+        #endregion
+
+
+
+    }
+}

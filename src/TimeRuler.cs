@@ -1,0 +1,558 @@
+using System;
+using System.Drawing;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.Collections.Generic;
+
+namespace Video
+{
+	/// <summary>
+	/// Draws a 24-hour ruler 720 pixels wide. Each hour spans 30 pixels and each slot spans 5
+	/// pixels, so one pixel is 2 minutes. Marked slots are kept in points as their left x.
+	/// </summary>
+	public class TimeRuler : System.Windows.Forms.UserControl
+	{
+		private float HRes = 96;
+		private float VRes = 96;
+		private int    Calibration=2;
+		private int RulerHeight;
+		private int RulerWidth;
+		bool    mouse_is_down = false;
+		List<int> points=new List<int>();
+		private Font TheFont = new Font("Verdana",6f, FontStyle.Bold);
+		private Font mFont = new Font("Verdana",4f, FontStyle.Bold);
+		private string time; 
+		private string startTime;
+		private string os;
+		private string ms;
+		private string oe;
+		private string me;
+		private List<Fascia> fasce=new List<Fascia>();
+		
+		private string cameraName;
+
+		private System.ComponentModel.Container components = null;
+	
+		
+		public TimeRuler()
+		{
+			//
+			// Required for Windows Form Designer support
+			//
+			InitializeComponent();
+			SizeFormToRuler();
+		}
+
+
+		/// <summary>
+		/// Size and position are fixed here regardless of DPI. The DPI values read above do not
+		/// affect the 720x35 layout.
+		/// </summary>
+		private void SizeFormToRuler()
+		{
+			// Resize form to ruler size
+			Graphics cg = this.CreateGraphics();
+			HRes = cg.DpiY;
+			VRes = cg.DpiX;				
+			RulerWidth = Convert.ToInt16(VRes);
+			RulerHeight = Convert.ToInt16(HRes);
+			
+			this.Width=720;
+			this.Height=35;
+			this.Left=250;
+			this.Top=5;
+		}
+
+	
+		/// <summary>
+		/// Clean up any resources being used.
+		/// </summary>
+		protected override void Dispose( bool disposing )
+		{
+			if( disposing )
+			{
+				if(components != null)
+				{
+					components.Dispose();
+				}
+			}
+			base.Dispose( disposing );
+		}
+
+		#region Windows Form Designer generated code
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			// 
+			// TimeRuler
+			// 
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+			this.MaximumSize = new System.Drawing.Size(720, 35);
+			this.Name = "TimeRuler";
+			this.Size = new System.Drawing.Size(720, 35);
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.Form1_Paint);
+			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.TimeRuler_MouseMove);
+			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.TimeRuler_MouseDown);
+			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.TimeRuler_MouseUp);
+			this.ResumeLayout(false);
+		}
+		#endregion
+
+		/// <summary>
+		/// Our OnPaint code - draws our ruler.
+		/// </summary>
+		private void DrawRuler(Graphics g)
+		{
+			g.DrawRectangle(Pens.Black, this.ClientRectangle);
+			// The background is filled before the slots and the ticks, so the slots draw over it
+			// and the ticks draw over both.
+			g.FillRectangle(Brushes.PapayaWhip,0,0,720,35);
+			int puntini=0;
+			int ccc=0;
+			int n=0;
+			if(points.Count!=0){
+			for(int i=0;i<points.Count;i++)
+			{
+				g.FillRectangle(Brushes.GreenYellow,points[i],0,5,30);
+			}
+			}
+			for (int x = 0; x < 720; x+=5)
+			{
+				
+				// Every 30 pixels is an hour mark, labelled 0 to 23. A label below 10 gets a
+				// leading space so it stays centred on its tick.
+				if(x%30==0)
+				{
+				g.DrawLine(Pens.Black, x, (15), x, (30));
+				string calx=Convert.ToString(n);
+				if(n<10)
+					calx=" "+calx;
+				g.DrawString(calx, TheFont, Brushes.Black,(float)(x-7),0);	
+				puntini=0;
+				ccc=0;
+				n++;
+				}
+				else
+				{
+					ccc+=1;
+					// puntini rises by 10 for each 5-pixel step within the hour. At the third step
+					// (15 pixels, half an hour) it reads 30 and is printed as a label.
+					if(puntini==50)
+						puntini=0;
+					puntini+=10;
+					
+					if(ccc==3)
+					{
+					string xz=Convert.ToString(puntini);	
+					g.DrawLine(Pens.Black, x, (20), x, (30));
+					g.DrawString(xz, mFont, Brushes.Black,(float)(x-5),10);	
+					ccc=0;
+					}	
+					else
+					{
+					g.DrawLine(Pens.Black, x, (25), x, (30));
+					}
+				}
+			}
+		}
+		private void Form1_Paint(object sender, PaintEventArgs e)
+		{
+			Graphics g = e.Graphics;
+			
+			RulerHeight=(10-(10-11));
+			DrawRuler(g);
+			
+		}
+		
+		public void TimeRuler_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			mouse_is_down = true;
+			string button=e.Button.ToString();
+			int a=e.X;
+			Graphics g=this.CreateGraphics();
+			// Snaps the click to its 5-pixel slot, e.g. x=137 becomes 135, so the same slot is
+			// never stored under two values.
+			int mod=a%5;
+			a=a/5;
+			a=a*5;
+			if(e.Button==MouseButtons.Left)
+			{
+				if(!points.Contains(a))
+				{
+					points.Add(a);
+					g.FillRectangle(Brushes.GreenYellow,a,0,5,30);
+						//area selezionata
+				}
+			}
+			else
+			{
+				if(e.Button==MouseButtons.Right)
+				{
+					if(points.Contains(a))
+					{
+					points.Remove(a);
+					g.FillRectangle(Brushes.PapayaWhip,a,0,5,30);
+
+					}
+				}
+			}
+			
+			
+			// The ticks are redrawn because filling the slot painted over them. This loop must
+			// match the one in DrawRuler.
+			int puntini=0;
+			int ccc=0;
+			int n=0;			
+			for (int x = 0; x < 720; x+=5)
+			{
+				
+				if(x%30==0)
+				{
+					g.DrawLine(Pens.Black, x, (15), x, (30));
+					string calx=Convert.ToString(n);
+					if(n<10)
+						calx=" "+calx;
+					g.DrawString(calx, TheFont, Brushes.Black,(float)(x-7),0);	
+					puntini=0;
+					ccc=0;
+					n++;
+				}
+				else
+				{
+					ccc+=1;
+					if(puntini==50)
+						puntini=0;
+					puntini+=10;
+					
+					if(ccc==3)
+					{
+						string xz=Convert.ToString(puntini);	
+						g.DrawLine(Pens.Black, x, (20), x, (30));
+						g.DrawString(xz, mFont, Brushes.Black,(float)(x-5),10);	
+						ccc=0;
+					}	
+					else
+					{
+						g.DrawLine(Pens.Black, x, (25), x, (30));
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Sorting here keeps points ordered after a drag. The loop below has no effect.
+		/// </summary>
+		public void TimeRuler_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			mouse_is_down=false;
+			points.Sort();
+			for(int i=0;i<points.Count;i++){
+				int a=points[i];
+			}
+				
+		}
+
+		public void TimeRuler_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			string button=e.Button.ToString();
+			if(mouse_is_down)
+			{
+				int a=e.X;
+				Graphics g=this.CreateGraphics();
+				int mod=a%5;
+				a=a/5;
+				a=a*5;
+				if(e.Button==MouseButtons.Left)
+				{
+					if(!points.Contains(a))
+					{
+						points.Add(a);
+						g.FillRectangle(Brushes.GreenYellow,a,0,5,30);
+						//area selezionata
+					}
+				}
+				else
+				{
+					if(e.Button==MouseButtons.Right)
+					{
+						if(points.Contains(a))
+						{
+							points.Remove(a);
+							g.FillRectangle(Brushes.PapayaWhip,a,0,5,30);
+
+						}
+					}
+				}
+			
+			
+				int puntini=0;
+				int ccc=0;
+				int n=0;			
+				for (int x = 0; x < 720; x+=5)
+				{
+					if(x%30==0)
+					{
+						g.DrawLine(Pens.Black, x, (15), x, (30));
+						string calx=Convert.ToString(n);
+						if(n<10)
+							calx=" "+calx;
+						g.DrawString(calx, TheFont, Brushes.Black,(float)(x-7),0);	
+						puntini=0;
+						ccc=0;
+						n++;
+					}
+					else
+					{
+						ccc+=1;
+						if(puntini==50)
+							puntini=0;
+						puntini+=10;
+					
+						if(ccc==3)
+						{
+							string xz=Convert.ToString(puntini);	
+							g.DrawLine(Pens.Black, x, (20), x, (30));
+							g.DrawString(xz, mFont, Brushes.Black,(float)(x-5),10);	
+							ccc=0;
+						}	
+						else
+						{
+							g.DrawLine(Pens.Black, x, (25), x, (30));
+						}
+					}
+				}
+			}
+		}
+
+		private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+				
+		}
+		/// <summary>
+		/// xs is a pixel position, and doubling it gives minutes. For example, 75 becomes 150
+		/// minutes, which is "02:30" (hours:minutes).
+		/// </summary>
+		public void setTime(int xs)
+		{
+			int x=2*xs;
+			int m=x/60;
+			String mm=Convert.ToString(m);
+			if(m<10)
+				mm="0"+mm;
+			int s=x%60;
+			string ss=Convert.ToString(s);
+			if(s<10)
+				ss="0"+ss;
+			time=mm+":"+ss;
+
+		}
+		public string getTime()
+		{
+			return time;
+		}
+
+		public void reset()
+		{
+			points=null;
+			points=new List<int>();
+			this.Refresh();
+		}
+
+		/// <summary>
+		/// Rebuilds fasce from scratch. The ruler is rendered off-screen and row 10, which lies
+		/// inside the slot fill, is scanned, so adjacent marked slots merge into one band.
+		/// </summary>
+		public void save()
+		{
+			fasce.RemoveRange(0,fasce.Count);
+			points.Sort();
+			points=removeDuplicates();
+			Graphics g = this.CreateGraphics();
+			Bitmap bufferBitmap = new Bitmap(this.Width,this.Height);
+			Graphics bufferGraphics = Graphics.FromImage(bufferBitmap);
+			
+			DrawRuler(bufferGraphics);
+			bool punto=false;
+			int s=0;
+			int e=0;
+			int st=0;
+			int x=0;
+			int xx=0;
+			string result="\n";
+			// The extra step at i == Width acts as a background pixel. It closes a band that runs
+			// to the right edge.
+			for (int i = 0; i <= bufferBitmap.Width; i++)
+			{
+				Color pixelColor = i < bufferBitmap.Width ? bufferBitmap.GetPixel(i, 10) : Color.PapayaWhip;
+				// Only the A, G and B channels are compared. A pixel matches GreenYellow or
+				// PapayaWhip on those three alone.
+				if(pixelColor.A.Equals(Color.GreenYellow.A) && pixelColor.B.Equals(Color.GreenYellow.B) &&pixelColor.G.Equals(Color.GreenYellow.G) && !punto)
+				{	
+					s=i;
+					punto=true;
+				}
+				else
+				{
+					if(pixelColor.A.Equals(Color.PapayaWhip.A) && pixelColor.B.Equals(Color.PapayaWhip.B)&&pixelColor.G.Equals(Color.PapayaWhip.G) && punto==true)
+					{
+				
+						e=i;
+						result=result+"start point= "+s+"  --  end point= "+e+"\n";
+						// A start at pixel 270 becomes 540 minutes, which is "09:00".
+						s=s*2;
+						st=s/60;
+						os=Convert.ToString(st);
+						if(st<10)
+							os="0"+os;
+						x=s%60;
+						ms=Convert.ToString(x);
+						if(x<10)
+							ms="0"+ms;
+						// The right edge, pixel 720, gives 1440 minutes (hour 24). It is written
+						// as "00:00".
+						if(st>=24)
+						{
+							os="00";
+							ms="00";
+						}
+						
+						
+						
+						e=e*2;
+						st=e/60;
+						oe=Convert.ToString(st);
+						if(st<10)
+							oe="0"+oe;
+						x=e%60;
+						me=Convert.ToString(x);
+						if(x<10)
+							me="0"+me;
+						if(st>=24)
+						{
+							oe="00";
+							me="00";
+						}
+						
+						string sst="["+os+":"+ms+"-"+oe+":"+me+"]";
+						
+						
+						// addFascia reads os, ms, oe and me, so it must run after all four are set
+						// for this band.
+						addFascia();
+						punto=false;
+
+					}
+				}
+			}
+			bufferBitmap = null;
+			
+		}
+		public void addFascia()
+		{
+			Fascia f=new Fascia(os,ms,oe,me);
+			fasce.Add(f);				
+		}
+		public void removeFascia()
+		{
+				
+		}
+		public void aggiorna()
+		{
+			this.Refresh();
+		}
+		public void removeElement(int el)
+		{
+			if(points.Contains(el))
+			{
+				points.Remove(el);
+			}
+		}
+		public void addElement(int el)
+		{
+			if(!points.Contains(el))
+			{
+				points.Add(el);
+			}
+		}
+
+		/// <summary>
+		/// Calls save first, so the returned bands always reflect the current points.
+		/// </summary>
+		public List<Fascia> getFasce()
+		{
+			save();
+			return fasce;
+		}
+		/// <summary>
+		/// Returns the live list. Changes the caller makes affect the ruler directly.
+		/// </summary>
+		public List<int> getPoints(){
+			return points;
+		}
+		/// <summary>
+		/// The caller's list is stored as is and is changed by later clicks. A null value gives an
+		/// empty selection.
+		/// </summary>
+		public void setPoints(List<int> pp)
+		{
+			if(pp==null)
+			{
+				points=null;
+				points=new List<int>();
+			}
+			else
+			{
+				points=pp;
+			}
+			this.Refresh();
+		}
+		public void setFasce(List<Fascia> fasce)
+		{
+			this.fasce=fasce;
+		}
+
+		public void setStartTime(int xs)
+		{
+			int x=2*xs;
+			int m=x/60;
+			String mm=Convert.ToString(m);
+			if(m<10)
+				mm="0"+mm;
+			int s=x%60;
+			string ss=Convert.ToString(s);
+			if(s<10)
+				ss="0"+ss;
+			startTime=mm+":"+ss;
+
+		}
+		public string getStartTime()
+		{
+			return startTime;
+		}
+		public void setCameraName(string cam)
+		{
+			cameraName=cam;
+		}
+
+		/// <summary>
+		/// Keeps the first occurrence of each value and preserves its order, so a list that was
+		/// sorted stays sorted.
+		/// </summary>
+		private List<int> removeDuplicates()
+		{
+			Dictionary<int,int> d=new Dictionary<int,int>();
+			List<int> p=new List<int>();
+
+			foreach(int x in points)
+			{
+				if(!d.ContainsKey(x))
+				{
+					d.Add(x,0);
+					p.Add(x);
+				}
+			}
+			return p;
+		}
+
+ 	}
+}
