@@ -25,9 +25,9 @@ namespace Video
         public void LogMyError(string logMessage, string dir)
         {
             Assembly asm = Assembly.GetEntryAssembly();
-            // Directory of the running executable, everything before the last backslash of its
+            // Directory of the running executable, everything before the last separator of its
             // path.
-            string s = asm.Location.Substring(0, asm.Location.LastIndexOf("\\"));
+            string s = asm.Location.Substring(0, asm.Location.LastIndexOf(Path.DirectorySeparatorChar));
 
             string stile;
             TextWriter w;
@@ -47,7 +47,7 @@ namespace Video
             try
             {
                 w = new StreamWriter(nomefile, true);
-                w.WriteLine("{0} {1} {2} {3} ", "\r\nLog Entry : ", DateTime.Now.ToString("dddd gg/mm/aaaa HH:mm:ss"), " - > ", logMessage);
+                w.WriteLine("{0} {1} {2} {3} ", "\r\nLog Entry : ", DateTime.Now.ToString("dddd dd/MM/yyyy HH:mm:ss"), " - > ", logMessage);
                 w.Close();
             }
             catch

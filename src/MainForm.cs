@@ -471,6 +471,7 @@ namespace Video
 			this.closeToolStripMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.Q | System.Windows.Forms.Keys.Alt)));
 			this.closeToolStripMenuItem.Size = new System.Drawing.Size(187, 22);
 			this.closeToolStripMenuItem.Text = "Close";
+			this.closeToolStripMenuItem.Click += new System.EventHandler(this.closeToolStripMenuItem_Click);
 			// 
 			// Strumenti
 			// 
@@ -623,6 +624,7 @@ namespace Video
 			this.omall.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.A | System.Windows.Forms.Keys.Alt)));
 			this.omall.Size = new System.Drawing.Size(145, 22);
 			this.omall.Text = "All";
+			this.omall.Click += new System.EventHandler(this.Om1Click);
 			// 
 			// fullScreenToolStripMenuItem
 			// 
@@ -786,7 +788,7 @@ namespace Video
 		static void Main()
 		{
 			Assembly a = System.Reflection.Assembly.GetEntryAssembly();
-			string appl_path = a.Location.Substring(0, a.Location.LastIndexOf("\\"));
+			string appl_path = a.Location.Substring(0, a.Location.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 			Application.Run(new MainForm());
 		}
 		void myPlayFileButton_Click(object sender,EventArgs e)
@@ -874,7 +876,7 @@ namespace Video
  		}
 		void MainFormLoad(object sender, EventArgs e)
 		{
-			
+			loadInterface();
 		}
 		void Button2Click(object sender, EventArgs e)
 		{
@@ -968,14 +970,14 @@ namespace Video
 			{
 				if(logoBox == null)
 				{
-					logoBox.Image = new Bitmap(ParametersReader.getDir()+"\\icoMini"+"\\logo_zalbetor.gif");
+					logoBox.Image = new Bitmap(ParametersReader.getDir()+"/icoMini"+"/logo_zalbetor.gif");
 					logoBox.Location = new Point(screenW/2-175,0);
 					logoBox.Name = "logoBox";
 					logoBox.Size = new Size(400,400);
 					logoBox.TabIndex = 3;
 					logoBox.TabStop = false;
 				}
-				logoBox.Image = new Bitmap(ParametersReader.getDir()+"\\icoMini"+"\\logo_zalbetor.gif");
+				logoBox.Image = new Bitmap(ParametersReader.getDir()+"/icoMini"+"/logo_zalbetor.gif");
 				// Centres the 600-pixel logo horizontally: for screenW 1910 the left edge is at
 				// 955 - 300 = 655.
 				logoBox.Location = new Point(screenW/2-300,0);

@@ -13,14 +13,14 @@ namespace Video
         }
 
         /// <summary>
-        /// Unlike getDir, this result keeps the trailing backslash. Do not add another one when
+        /// Unlike getDir, this result keeps the trailing separator. Do not add another one when
         /// appending a file name.
         /// </summary>
         public static string getMainDir()
         {
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str = location.Substring(0, location.LastIndexOf("\\") + 1);
+            string str = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar) + 1);
             return str;
         }
 
@@ -31,7 +31,7 @@ namespace Video
         {
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            location.Substring(0, location.LastIndexOf("\\"));
+            location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             AssemblyName assemblyName = AssemblyName.GetAssemblyName(entryAssembly.Location);
             return assemblyName.Version.ToString();
         }
@@ -43,9 +43,9 @@ namespace Video
             bool flag = false;
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str2 = location.Substring(0, location.LastIndexOf("\\"));
+            string str2 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             // Every reader builds its path from the folder of the entry assembly, without the
-            // trailing backslash, and then appends "\Conf\...". Folder and file names must stay in
+            // trailing separator, and then appends "\Conf\...". Folder and file names must stay in
             // step with the code that writes these files.
             string path = str2 + @"\Conf\CameraSettings.sin";
             string data = "";
@@ -238,7 +238,7 @@ namespace Video
             int index = 0;
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str2 = location.Substring(0, location.LastIndexOf("\\"));
+            string str2 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str2 + @"\Conf\CameraSettings.sin";
             string data = "";
             string str4 = Convert.ToString(indice);
@@ -346,7 +346,7 @@ namespace Video
             bool flag = false;
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str5 = location.Substring(0, location.LastIndexOf("\\"));
+            string str5 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str5 + @"\Conf\CameraSettings.sin";
             try
             {
@@ -385,7 +385,7 @@ namespace Video
             List<string> list =  new List<string>();
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str2 = location.Substring(0, location.LastIndexOf("\\"));
+            string str2 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str2 + @"\Conf\CameraSettings.sin";
             // When the settings file is missing, an empty list is returned rather than an
             // exception.
@@ -461,7 +461,7 @@ namespace Video
             string str2 = "";
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str4 = location.Substring(0, location.LastIndexOf("\\"));
+            string str4 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str4 + @"\Conf\CameraSettings.sin";
             try
             {
@@ -504,7 +504,7 @@ namespace Video
             string str2 = "";
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str4 = location.Substring(0, location.LastIndexOf("\\"));
+            string str4 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str4 + @"\Conf\CameraSettings.sin";
             try
             {
@@ -543,7 +543,7 @@ namespace Video
             string str = "";
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str3 = location.Substring(0, location.LastIndexOf("\\"));
+            string str3 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str3 + @"\Conf\CameraSettings.sin";
             try
             {
@@ -581,16 +581,15 @@ namespace Video
         }
 
         /// <summary>
-        /// Returns every trimmed line of the settings file up to the first blank line. Headers and
-        /// separator lines are included.
+        /// Returns every trimmed line of the festivities file up to the first blank line.
         /// </summary>
         public static List<string> readDates()
         {
             List<string> list =  new List<string>();
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str2 = location.Substring(0, location.LastIndexOf("\\"));
-            string path = str2 + @"\Conf\CameraSettings.sin";
+            string str2 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
+            string path = str2 + @"\Conf\Festivities.sin";
             string item = "";
             try
             {
@@ -619,7 +618,7 @@ namespace Video
             string data = "";
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str3 = location.Substring(0, location.LastIndexOf("\\"));
+            string str3 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str3 + @"\Conf\CameraSettings.sin";
             try
             {
@@ -709,13 +708,13 @@ namespace Video
         }
 
         /// <summary>
-        /// Returns the program folder without a trailing backslash.
+        /// Returns the program folder without a trailing separator.
         /// </summary>
         public static string getDir()
         {
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            return location.Substring(0, location.LastIndexOf("\\"));
+            return location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
         }
 
         public static string getInitProdKey()
@@ -724,7 +723,7 @@ namespace Video
             string str2 = "";
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str4 = location.Substring(0, location.LastIndexOf("\\"));
+            string str4 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str4 + @"\Conf\init.sin";
             // init.sin lines have the form "<key><one separator><value>". The key is matched at
             // the start of the line. If several lines match, the last one wins, because the loop
@@ -759,7 +758,7 @@ namespace Video
             string str2 = "";
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str4 = location.Substring(0, location.LastIndexOf("\\"));
+            string str4 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str4 + @"\Conf\init.sin";
             // The key is matched case-sensitively and spelled exactly as written here, so the file
             // must use the same spelling.
@@ -791,7 +790,7 @@ namespace Video
             string str2 = "";
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str4 = location.Substring(0, location.LastIndexOf("\\"));
+            string str4 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str4 + @"\Conf\init.sin";
             try
             {
@@ -819,7 +818,7 @@ namespace Video
             string str2 = "";
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str4 = location.Substring(0, location.LastIndexOf("\\"));
+            string str4 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str4 + @"\Conf\init.sin";
             string str5 = "Request send";
             try

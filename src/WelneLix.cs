@@ -240,7 +240,7 @@ namespace Video
 		/// <summary>
 		/// Builds one line per bar in the order MON, TUE, WED, THU, FRI, SAT, SUN, SPECIAL. Each
 		/// line is the key, a space, and then every getFascia string with nothing between them. The
-		/// lines are joined by "\n".
+		/// lines are joined by "\n" and replace the day lines of the camera's block.
 		/// </summary>
 		public void saveData()
 		{
@@ -302,6 +302,7 @@ namespace Video
 			for(int i = 0; i < plist.Count; i++)
 				outp += plist[i].getFascia();
 			
+			WriteFile.writeFasce(cameraName, outp);
 		}
 		
 		/// <summary>

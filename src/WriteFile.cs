@@ -42,7 +42,7 @@ namespace Video
             String num = Convert.ToString(i);
 
             Assembly asm = Assembly.GetEntryAssembly();
-            String dir = asm.Location.Substring(0, asm.Location.LastIndexOf("\\"));
+            String dir = asm.Location.Substring(0, asm.Location.LastIndexOf(Path.DirectorySeparatorChar));
             string nomef = dir + "\\Conf\\CameraSettings.sin";
 
             if (!Directory.Exists(dir + "\\Conf"))
@@ -120,7 +120,7 @@ namespace Video
             String num = Convert.ToString(i);
 
             Assembly asm = Assembly.GetEntryAssembly();
-            String dir = asm.Location.Substring(0, asm.Location.LastIndexOf("\\"));
+            String dir = asm.Location.Substring(0, asm.Location.LastIndexOf(Path.DirectorySeparatorChar));
             string nomef = dir + "\\Conf\\CameraSettings.sin";
 
             try
@@ -199,7 +199,7 @@ namespace Video
             bool trovato2 = false;
 
             Assembly asm = Assembly.GetEntryAssembly();
-            String dir = asm.Location.Substring(0, asm.Location.LastIndexOf("\\"));
+            String dir = asm.Location.Substring(0, asm.Location.LastIndexOf(Path.DirectorySeparatorChar));
             string nomef = dir + "\\Conf\\CameraSettings.sin";
 
             try
@@ -270,7 +270,7 @@ namespace Video
             String num = Convert.ToString(i);
 
             Assembly asm = Assembly.GetEntryAssembly();
-            String dir = asm.Location.Substring(0, asm.Location.LastIndexOf("\\"));
+            String dir = asm.Location.Substring(0, asm.Location.LastIndexOf(Path.DirectorySeparatorChar));
             string nomef = dir + "\\Conf\\CameraSettings.sin";
             try
             {
@@ -338,7 +338,7 @@ namespace Video
         public void writeConfig(String stringa, String par)
         {
             Assembly asm = Assembly.GetEntryAssembly();
-            String dir = asm.Location.Substring(0, asm.Location.LastIndexOf("\\"));
+            String dir = asm.Location.Substring(0, asm.Location.LastIndexOf(Path.DirectorySeparatorChar));
             string nomef = dir + "\\Conf\\CameraSettings.sin";
             try
             {
@@ -384,7 +384,7 @@ namespace Video
         public static void writeError(string err)
         {
             Assembly asm = Assembly.GetEntryAssembly();
-            String dir = asm.Location.Substring(0, asm.Location.LastIndexOf("\\"));
+            String dir = asm.Location.Substring(0, asm.Location.LastIndexOf(Path.DirectorySeparatorChar));
             String temp = DateTime.Today.ToString("d", CultureInfo.CreateSpecificCulture("en-US"));
 
             temp = temp.Replace('/', '_');
@@ -518,7 +518,7 @@ namespace Video
         public static void Log(String logMessage)
         {
             Assembly asm = Assembly.GetEntryAssembly();
-            String dir = asm.Location.Substring(0, asm.Location.LastIndexOf("\\"));
+            String dir = asm.Location.Substring(0, asm.Location.LastIndexOf(Path.DirectorySeparatorChar));
 
             String temp;
             TextWriter w;
