@@ -146,6 +146,7 @@ namespace Video {
 					tmp.Name=tmp.Text;
 					radios.Add(tmp);
 					this.Controls.Add(tmp);
+					date.Add(interval);
 					WriteFile.aggiungiFestivita(interval);
 				}
 			}

@@ -501,7 +501,7 @@ namespace Video
                 fs.Close();
 
                 StreamWriter sw = new StreamWriter(nomef, false);
-                sw.WriteLine(appoggio);
+                sw.Write(appoggio);
                 //write result
 
                 sw.Close();

@@ -1,0 +1,41 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Video.Tests
+{
+	public class FestivityTests
+	{
+		static void Select(GestSpecial gs, DateTime day)
+		{
+			Conf.Get<MonthCalendar>(gs, "monthCalendar1").SetDate(day);
+		}
+
+		[Fact]
+		public void DatesAreAddedOnceListedAgainAndRemovedByAClick()
+		{
+			Conf.Reset();
+			DateTime christmas = new DateTime(2026, 12, 25), newYear = new DateTime(2027, 1, 1);
+			string c = christmas.ToShortDateString() + " " + christmas.ToShortDateString();
+			string n = newYear.ToShortDateString() + " " + newYear.ToShortDateString();
+			GestSpecial gs = new GestSpecial();
+			Select(gs, christmas);
+			gs.addDate();
+			gs.addDate();
+			Assert.Equal(c + "\n", Conf.Read("Festivities.sin").Replace("\r", ""));
+			RadioButton option = Assert.Single(gs.Controls.OfType<RadioButton>());
+
+			option.PerformClick();
+			Assert.Empty(gs.Controls.OfType<RadioButton>());
+			Assert.DoesNotContain(c, Conf.Read("Festivities.sin"));
+
+			Select(gs, newYear);
+			gs.addDate();
+			gs.Dispose();
+			gs = new GestSpecial();
+			Assert.Equal(new[] {n}, gs.Controls.OfType<RadioButton>().Select(r => r.Text));
+			gs.Dispose();
+		}
+	}
+}

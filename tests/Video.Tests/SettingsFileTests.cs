@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using Xunit;
+
+namespace Video.Tests
+{
+	public class SettingsFileTests
+	{
+		[Fact]
+		public void ReadersFindEachCameraAndRemovalRenumbersTheBlocksAfterIt()
+		{
+			Conf.Reset();
+			Conf.SaveCamera("Ingresso", "127.0.0.1");
+			WriteFile.addCamera(1, "#CAMERA 1\nNAME Cortile\nIP 127.0.0.2\nuser u\npass p\nRR 320x240\nRFR 5\nQoR 50\nST 3", "Cortile");
+			WriteFile.writeFasce(1, "MON [10:00-11:00]\nTUE \nWED \nTHU \nFRI \nSAT \nSUN \nSPECIAL ");
+
+			Assert.Equal(2, ParametersReader.getNumCameraRegistered());
+			Assert.Equal(2, ParametersReader.readData().Count);
+			Assert.Equal(1, ParametersReader.getIndex("Cortile"));
+			Assert.Equal("127.0.0.2", ParametersReader.getIpByName("Cortile"));
+			Assert.Equal("320x240", ParametersReader.getParByIndex("RR", 1));
+			Assert.Equal(new List<int> {300, 305, 310, 315, 320, 325}, ParametersReader.readData("MON", 1).getPoints());
+			Assert.Empty(ParametersReader.readData("MON", 0).getPoints());
+
+			ParameterizedCamera cortile = new ParameterizedCamera("Cortile");
+			Assert.Equal("127.0.0.2", cortile.ip);
+			Assert.Equal("5", cortile.framerate);
+			List<CameraDateRecords> records = new List<CameraDateRecords> {
+				new CameraDateRecords(cortile, new DateTime(2026, 12, 13, 10, 0, 0), new DateTime(2026, 12, 13, 11, 0, 0)),
+				new CameraDateRecords(new ParameterizedCamera("Ingresso"), new DateTime(2026, 12, 13, 8, 0, 0), new DateTime(2026, 12, 13, 12, 0, 0))};
+			records.Sort();
+			Assert.Equal("Ingresso", records[0].getNome());
+
+			WriteFile.removeCamera(0);
+			Assert.Equal(new List<string> {"Cortile"}, ParametersReader.getCameraNames());
+			Assert.Equal("127.0.0.2", ParametersReader.getParByIndex("IP", 0));
+			Assert.Equal(new List<int> {300, 305, 310, 315, 320, 325}, ParametersReader.readData("MON", 0).getPoints());
+		}
+	}
+}
