@@ -12,7 +12,6 @@ namespace Video
 	public class FullScreen : Form
 	{
 		private MainForm mf;
-		private CameraForm camera;
 
 		public FullScreen(List<string> names, MainForm m)
 		{
@@ -25,7 +24,7 @@ namespace Video
 			this.Bounds = schermo;
 			this.BackColor = Color.Black;
 			this.KeyPreview = true;
-			camera = new CameraForm(names[0], schermo.Width, schermo.Height);
+			CameraForm camera = new CameraForm(names[0], schermo.Width, schermo.Height);
 			camera.CamPan.Bounds = schermo;
 			camera.Camera.Location = new Point(0, 0);
 			this.Controls.Add(camera.CamPan);

@@ -31,7 +31,8 @@ namespace Video.Tests
 			MainForm mf = new MainForm();
 			mf.Show();
 			Conf.Get<List<CameraForm>>(mf, "cameras")[0].checkBox.Checked = true;
-			Conf.Call(mf, "Fs1Click", mf, EventArgs.Empty);
+			ToolStrip toolbar = Conf.Get<ToolStrip>(mf, "toolStrip1");
+			Conf.Call(mf, "ToolStrip1ItemClicked", toolbar, new ToolStripItemClickedEventArgs(toolbar.Items["ts1"]));
 
 			FullScreen fs = Application.OpenForms.OfType<FullScreen>().Single();
 			Assert.False(mf.Visible);
@@ -42,6 +43,20 @@ namespace Video.Tests
 			fs.Close();
 			Assert.True(mf.Visible);
 			Assert.True(fs.IsDisposed);
+			CameraForm cf = Assert.Single(Conf.Get<List<CameraForm>>(mf, "cameras"));
+			Assert.Same(Conf.Get<Panel>(mf, "principale"), cf.CamPan.Parent);
+			mf.Hide();
+		}
+
+		[Fact]
+		public void TrayIconClickShowsTheMainView()
+		{
+			Conf.Reset();
+			Conf.SaveCamera("Ingresso", "127.0.0.1");
+			MainForm mf = new MainForm();
+			mf.setCamera();
+			Conf.Call(mf, "myNotifyIcon_Click", mf, EventArgs.Empty);
+			Assert.True(mf.Visible);
 			CameraForm cf = Assert.Single(Conf.Get<List<CameraForm>>(mf, "cameras"));
 			Assert.Same(Conf.Get<Panel>(mf, "principale"), cf.CamPan.Parent);
 			mf.Hide();
