@@ -230,10 +230,12 @@ namespace Video
 
 		/// <summary>
 		/// Only the tab control loses the page. cameraPages and u2s keep their entries, so their
-		/// indexes can stop matching tab positions.
+		/// indexes can stop matching tab positions. The tab control takes the focus first, so that
+		/// a focused control on the page does not move it while the page goes.
 		/// </summary>
 		public void removePage(int index)
 		{
+			this.tabControl1.Select();
 			this.tabControl1.Controls.RemoveAt(index);
 			this.Validate();
 		}

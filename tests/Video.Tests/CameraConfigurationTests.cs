@@ -59,7 +59,10 @@ namespace Video.Tests
 			Conf.SaveCamera("Ingresso", "127.0.0.1");
 			MainForm mf = new MainForm();
 			UserControl2 u2 = OpenConfiguration(mf);
-			u2.getUserContro1().Controls.OfType<Button>().First(b => b.Text == "Remove camera").PerformClick();
+			Button remove = u2.getUserContro1().Controls.OfType<Button>().First(b => b.Text == "Remove camera");
+			// A click gives the button the focus before its page goes.
+			remove.Select();
+			remove.PerformClick();
 			Assert.Empty(ParametersReader.getCameraNames());
 			Assert.Empty(Conf.All<TabControl>(Conf.Get<Scheduler>(mf, "scheduler"))[0].TabPages);
 		}
