@@ -230,8 +230,7 @@ namespace Video
 
 		/// <summary>
 		/// Only the tab control loses the page. cameraPages and u2s keep their entries, so their
-		/// indexes can stop matching tab positions. The tab control takes the focus first, so that
-		/// a focused control on the page does not move it while the page goes.
+		/// indexes can stop matching tab positions.
 		/// </summary>
 		public void removePage(int index)
 		{
