@@ -153,23 +153,25 @@ namespace Video {
 				else{
 					TimeSpan timeSpan=d2.Subtract(d1);
 					// Days counts whole days from start to end, so a selection from the 1st to the
-					// 4th runs the loop 3 times: 1st, 2nd, 3rd.
+					// 4th runs the loop 4 times: 1st, 2nd, 3rd, 4th. Each day is listed as a single
+					// day is, its date twice.
 					int dayCount=timeSpan.Days;
 					DateTime d3=d1;
-					for(int i=0;i<dayCount;i++)
+					for(int i=0;i<=dayCount;i++)
 					{
-						string current=d3.Date.ToShortDateString();
+						string current=d3.Date.ToShortDateString()+" "+d3.Date.ToShortDateString();
 						d3=d3.AddDays(1);
-						if(date.Contains(current)) {
+						if(!date.Contains(current)) {
 							RadioButton tmp=new RadioButton();
-							tmp.Text=interval;
+							tmp.Text=current;
 							tmp.Location=new Point(20,230+radios.Count*30);
 							tmp.Size=new Size(330,25);
 							tmp.Click += new EventHandler(_buttonClick);
 							tmp.Name=tmp.Text;
 							radios.Add(tmp);
 							this.Controls.Add(tmp);
-							WriteFile.aggiungiFestivita(interval);}
+							date.Add(current);
+							WriteFile.aggiungiFestivita(current);}
 					}
 				}
 		}

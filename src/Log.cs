@@ -36,9 +36,7 @@ namespace Video
             stile = DateTime.Today.ToString("d", CultureInfo.CreateSpecificCulture("en-US"));
             stile = stile.Replace('/', '_');
 
-            // The file is built under the executable's directory while the folder check below uses
-            // dir, so the two can differ.
-            string nomefile = s + "\\Logs\\WelneLixLog" + stile + ".sin";
+            string nomefile = dir + "\\Logs\\WelneLixLog" + stile + ".sin";
 
             if (!Directory.Exists(dir + "\\Logs"))
             {
@@ -46,15 +44,17 @@ namespace Video
             }
             try
             {
-                w = new StreamWriter(nomefile, true);
-                w.WriteLine("{0} {1} {2} {3} ", "\r\nLog Entry : ", DateTime.Now.ToString("dddd dd/MM/yyyy HH:mm:ss"), " - > ", logMessage);
-                w.Close();
+                using (w = new StreamWriter(nomefile, true))
+                {
+                    w.WriteLine("{0} {1} {2} {3} ", "\r\nLog Entry : ", DateTime.Now.ToString("dddd dd/MM/yyyy HH:mm:ss"), " - > ", logMessage);
+                }
             }
             catch
             {
-                // On any failure the same message is retried with the executable directory; if
-                // that keeps failing the recursion does not stop until the stack overflows.
-                LogMyError(logMessage, s);
+                // On a failure under another directory the same message is retried once under the
+                // executable directory; a failure there drops it.
+                if (!dir.Equals(s))
+                    LogMyError(logMessage, s);
             }
         }
 

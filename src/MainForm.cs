@@ -92,6 +92,7 @@ namespace Video
 			System.Drawing.Graphics graphics = this.CreateGraphics();
 			var RES_X = graphics.DpiX;
 			var RES_Y = graphics.DpiY;
+			graphics.Dispose();
 	
 			// Leaves 60 pixels below the menu and toolbar and 10 pixels across. Every panel size
 			// later in the class is derived from these two values.
@@ -105,7 +106,7 @@ namespace Video
 			myNotifyIcon.Visible = true;
 			myNotifyIcon.Text = "Notify Icon";
 			myNotifyIcon.Click+=new EventHandler(myNotifyIcon_Click);
-			this.Closing +=new CancelEventHandler(MainForm_Closing);
+			this.Closed +=new EventHandler(MainForm_Closed);
 			this.AutoScroll = true;
 			
 			// The toolbar fills the width to the right of the menu strip: screenW minus the menu
@@ -132,10 +133,10 @@ namespace Video
 			setMainFormInterface();
 		}
 		/// <summary>
-		/// Closing runs disposal, then Application.Exit, then Close again. The Closed event is also
-		/// wired to closeToolStripMenuItem_Click, so the exit steps can run twice.
+		/// Once the window has closed: disposal, then Application.Exit; the Close that follows
+		/// finds the form disposed and does nothing.
 		/// </summary>
-		private void MainForm_Closing(object sender, CancelEventArgs e)
+		private void MainForm_Closed(object sender, EventArgs e)
 		{
 			if (components != null)
 				{
@@ -773,7 +774,6 @@ namespace Video
 			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			this.Text = "WelneLix";
 			this.Load += new System.EventHandler(this.MainFormLoad);
-			this.Closed += new System.EventHandler(this.closeToolStripMenuItem_Click);
 			this.toolStrip1.ResumeLayout(false);
 			this.toolStrip1.PerformLayout();
 			this.menuStrip1.ResumeLayout(false);
@@ -912,6 +912,14 @@ namespace Video
 		{
 			scheduler = null;
 			 cameraNames = ParametersReader.getCameraNames();
+			if(cameras != null)
+			{
+				foreach(CameraForm cf in cameras)
+				{
+					cf.Camera.Dispose();
+					cf.Dispose();
+				}
+			}
  			  // cameras is replaced with an empty list just above, so the checked-box filter below
  			  // never runs and every configured name is kept.
  			  cameras =  new List<CameraForm>();
@@ -920,6 +928,8 @@ namespace Video
 			if(this.principale != null)
 			{
 				this.Controls.Remove(principale);
+				principale.Controls.Remove(logoBox);
+				principale.Dispose();
 				principale = null;
 				
 			}
@@ -1038,9 +1048,9 @@ namespace Video
 		}
 		
 		/// <summary>
-		/// Removes the view panel and disposes every camera, each ActiveX Camera before its
-		/// CameraForm, walking from the last camera to the first. rebuildCameras is expected to
-		/// follow.
+		/// Removes and disposes the view panel, then disposes every camera, each ActiveX Camera
+		/// before its CameraForm, walking from the last camera to the first. rebuildCameras is
+		/// expected to follow.
 		/// </summary>
 		internal void resetCameras()
 		{
@@ -1049,6 +1059,7 @@ namespace Video
 			if (this.principale != null)
 			{
 				this.Controls.Remove(principale);
+				principale.Dispose();
 				principale = null;
 			}
 			// Assumes cameras is not null. It is set by setMainFormInterface, which the
@@ -1096,11 +1107,6 @@ namespace Video
 		
 		void myNotifyIcon_Click(object sender, EventArgs e)
 		{
-			this.principale= new System.Windows.Forms.Panel();
-			this.principale.AutoScroll = true;
-			this.principale.Location = new System.Drawing.Point(0,85);
-			this.principale.Name = "principale";
-			this.principale.Size = new System.Drawing.Size(screenW,screenH-50);
 			this.setMainFormInterface();
 			this.Visible=true;
 		}
@@ -1144,7 +1150,7 @@ namespace Video
 		void versionMenuItemClick(object sender,EventArgs e)
 		{
 			System.Drawing.Graphics graphics = this.CreateGraphics();
-			
+			graphics.Dispose();
 			MessageBox.Show("WelneLixTrial\n"+ParametersReader.getVersion()+"\nLicence up to 1 camera in view mode only.");
 		}
 		

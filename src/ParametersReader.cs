@@ -49,10 +49,11 @@ namespace Video
             // step with the code that writes these files.
             string path = str2 + @"\Conf\CameraSettings.sin";
             string data = "";
+            FileStream stream = null;
             try
             {
-                FileStream stream = new FileStream(path, FileMode.Open);
-                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                stream = new FileStream(path, FileMode.Open);
+                StreamReader reader = new StreamReader(stream, Encoding.UTF8);
                 while ((data = reader.ReadLine()) != null)
                 {
                     if (data.StartsWith("#CAMERA"))
@@ -225,7 +226,8 @@ namespace Video
             }
             catch
             {
-                return readData();
+                if (stream != null)
+                    stream.Close();
             }
             return list;
         }
@@ -242,18 +244,19 @@ namespace Video
             string path = str2 + @"\Conf\CameraSettings.sin";
             string data = "";
             string str4 = Convert.ToString(indice);
+            FileStream stream = null;
             try
             {
-                FileStream stream = new FileStream(path, FileMode.Open);
-                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                stream = new FileStream(path, FileMode.Open);
+                StreamReader reader = new StreamReader(stream, Encoding.UTF8);
                 // Reading stops at the first empty or whitespace-only line. Any lines after a
                 // blank line are never seen.
                 while (((data = reader.ReadLine()) != null) && !data.Trim().Equals(""))
                 {
-                    // The camera block is chosen by a "#CAMERA" header whose text ends with the
-                    // given number. Only the first header that matches can open a block, because
-                    // flag2 stays set after it.
-                    if ((((data.StartsWith("#CAMERA") && data.EndsWith(str4)) && !flag) && !flag2))
+                    // The camera block is chosen by a "#CAMERA" header whose text ends with a space
+                    // and the given number. Only the first header that matches can open a block,
+                    // because flag2 stays set after it.
+                    if ((((data.StartsWith("#CAMERA") && data.EndsWith(" " + str4)) && !flag) && !flag2))
                     {
                         flag = true;
                         flag2 = true;
@@ -331,7 +334,8 @@ namespace Video
             }
             catch
             {
-                return readData(day, indice);
+                if (stream != null)
+                    stream.Close();
             }
             // If the camera or day line is never found, index stays 0 and slotArray[0] is null, so
             // the caller receives null. For "SPECIAL" the result is also taken from index 0.
@@ -348,10 +352,11 @@ namespace Video
             string location  =  entryAssembly.Location;
             string str5 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str5 + @"\Conf\CameraSettings.sin";
+            FileStream stream = null;
             try
             {
-                FileStream stream = new FileStream(path, FileMode.Open);
-                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                stream = new FileStream(path, FileMode.Open);
+                StreamReader reader = new StreamReader(stream, Encoding.UTF8);
                 while ((data = reader.ReadLine()) != null)
                 {
                     // The match is made on the end of the NAME line only. The first "IP" line
@@ -374,7 +379,8 @@ namespace Video
             }
             catch
             {
-                getIpByName(name);
+                if (stream != null)
+                    stream.Close();
             }
             return str3;
         }
@@ -391,10 +397,11 @@ namespace Video
             // exception.
             if (File.Exists(str2 +  @"\Conf\CameraSettings.sin"))
             {
+                FileStream stream = null;
                 try
                 {
-                    FileStream stream = new FileStream(path, FileMode.Open);
-                    StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                    stream = new FileStream(path, FileMode.Open);
+                    StreamReader reader = new StreamReader(stream, Encoding.UTF8);
                     while ((data = reader.ReadLine()) != null)
                     {
                         if (data.StartsWith("NAME"))
@@ -410,7 +417,8 @@ namespace Video
                 }
                 catch
                 {
-                    return getCameraNames();
+                    if (stream != null)
+                        stream.Close();
                 }
             }
             return list;
@@ -427,10 +435,11 @@ namespace Video
             string path = dir + @"\Conf\CameraSettings.sin";
             if (File.Exists(path))
             {
+                FileStream stream = null;
                 try
                 {
-                    FileStream stream = new FileStream(path, FileMode.Open);
-                    StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                    stream = new FileStream(path, FileMode.Open);
+                    StreamReader reader = new StreamReader(stream, Encoding.UTF8);
                     while ((data = reader.ReadLine()) != null)
                     {
                         // The count of registered cameras is the number of lines starting with
@@ -445,7 +454,8 @@ namespace Video
                 }
                 catch
                 {
-                    return getNumCameraRegistered();
+                    if (stream != null)
+                        stream.Close();
                 }
                 return num;
             }
@@ -463,10 +473,11 @@ namespace Video
             string location  =  entryAssembly.Location;
             string str4 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str4 + @"\Conf\CameraSettings.sin";
+            FileStream stream = null;
             try
             {
-                FileStream stream = new FileStream(path, FileMode.Open);
-                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                stream = new FileStream(path, FileMode.Open);
+                StreamReader reader = new StreamReader(stream, Encoding.UTF8);
                 // The scan ends as soon as the first value has been taken.
                 while ((((str = reader.ReadLine()) != null) && !flag2))
                 {
@@ -491,7 +502,8 @@ namespace Video
             }
             catch
             {
-                return getPar(nomecam, par);
+                if (stream != null)
+                    stream.Close();
             }
             return str2;
         }
@@ -506,15 +518,16 @@ namespace Video
             string location  =  entryAssembly.Location;
             string str4 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str4 + @"\Conf\CameraSettings.sin";
+            FileStream stream = null;
             try
             {
-                FileStream stream = new FileStream(path, FileMode.Open);
-                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                stream = new FileStream(path, FileMode.Open);
+                StreamReader reader = new StreamReader(stream, Encoding.UTF8);
                 while ((((str = reader.ReadLine()) != null) && !flag2))
                 {
                     // The block is picked by a "#CAMERA" header ending with the given number. Its
                     // first line starting with par gives the value.
-                    if (((str.StartsWith("#CAMERA") && str.EndsWith(Convert.ToString(index))) && !flag2))
+                    if (((str.StartsWith("#CAMERA") && str.EndsWith(" " + Convert.ToString(index))) && !flag2))
                     {
                         flag = true;
                     }
@@ -529,7 +542,8 @@ namespace Video
             }
             catch
             {
-                return getParByIndex(par, index);
+                if (stream != null)
+                    stream.Close();
             }
             return str2;
         }
@@ -545,10 +559,11 @@ namespace Video
             string location  =  entryAssembly.Location;
             string str3 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str3 + @"\Conf\CameraSettings.sin";
+            FileStream stream = null;
             try
             {
-                FileStream stream = new FileStream(path, FileMode.Open);
-                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                stream = new FileStream(path, FileMode.Open);
+                StreamReader reader = new StreamReader(stream, Encoding.UTF8);
                 while ((((str = reader.ReadLine()) != null) && !flag2))
                 {
                     if ((str.StartsWith("#CAMERA") && !flag))
@@ -563,7 +578,6 @@ namespace Video
                     if (flag && str.EndsWith("**********"))
                     {
                         flag = false;
-                        flag2 = true;
                         if (!flag3)
                         {
                             num++;
@@ -575,7 +589,8 @@ namespace Video
             }
             catch
             {
-                return getIndex(nomecam);
+                if (stream != null)
+                    stream.Close();
             }
             return num;
         }
@@ -591,10 +606,11 @@ namespace Video
             string str2 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str2 + @"\Conf\Festivities.sin";
             string item = "";
+            FileStream stream = null;
             try
             {
-                FileStream stream = new FileStream(path, FileMode.Open);
-                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                stream = new FileStream(path, FileMode.Open);
+                StreamReader reader = new StreamReader(stream, Encoding.UTF8);
                 while (((item = reader.ReadLine()) != null) && !item.Trim().Equals(""))
                 {
                     list.Add(item.Trim());
@@ -604,7 +620,8 @@ namespace Video
             }
             catch
             {
-                return readDates();
+                if (stream != null)
+                    stream.Close();
             }
             return list;
         }
@@ -620,10 +637,11 @@ namespace Video
             string location  =  entryAssembly.Location;
             string str3 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             string path = str3 + @"\Conf\CameraSettings.sin";
+            FileStream stream = null;
             try
             {
-                FileStream stream = new FileStream(path, FileMode.Open);
-                StreamReader reader = new StreamReader(stream, Encoding.ASCII);
+                stream = new FileStream(path, FileMode.Open);
+                StreamReader reader = new StreamReader(stream, Encoding.UTF8);
                 // As in the index overload, reading ends at the first blank line.
                 while (((data = reader.ReadLine()) != null) && !data.Trim().Equals(""))
                 {
@@ -701,7 +719,8 @@ namespace Video
             }
             catch
             {
-                readData(day, nome);
+                if (stream != null)
+                    stream.Close();
             }
             // Returns null when no matching day line was found inside the camera's block.
             return slotArray[index];

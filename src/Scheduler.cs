@@ -39,6 +39,7 @@ namespace Video
 			Graphics g = this.CreateGraphics();
 			float scaley = g.DpiY;
 			float scalex = g.DpiX;
+			g.Dispose();
 			this.ClientSize = new Size(screenW, screenH - 155);
 			//Configurazione del chooser
 			this.tabControl1 = new System.Windows.Forms.TabControl();
@@ -203,6 +204,7 @@ namespace Video
 			e.Graphics.ResetTransform();
 			tabTextColour.Dispose();
 			tabTextColour2.Dispose();
+			sf.Dispose();
 		}
 
 		/// <summary>

@@ -56,6 +56,7 @@ namespace Video
 			VRes = cg.DpiX;				
 			RulerWidth = Convert.ToInt16(VRes);
 			RulerHeight = Convert.ToInt16(HRes);
+			cg.Dispose();
 			
 			this.Width=720;
 			this.Height=35;
@@ -75,6 +76,8 @@ namespace Video
 				{
 					components.Dispose();
 				}
+				TheFont.Dispose();
+				mFont.Dispose();
 			}
 			base.Dispose( disposing );
 		}
@@ -103,10 +106,10 @@ namespace Video
 		/// </summary>
 		private void DrawRuler(Graphics g)
 		{
-			g.DrawRectangle(Pens.Black, this.ClientRectangle);
-			// The background is filled before the slots and the ticks, so the slots draw over it
-			// and the ticks draw over both.
+			// The background is filled before the border, the slots and the ticks, so the slots
+			// draw over it and the ticks draw over both.
 			g.FillRectangle(Brushes.PapayaWhip,0,0,720,35);
+			g.DrawRectangle(Pens.Black, 0, 0, this.ClientSize.Width-1, this.ClientSize.Height-1);
 			int puntini=0;
 			int ccc=0;
 			int n=0;
@@ -237,6 +240,7 @@ namespace Video
 					}
 				}
 			}
+			g.Dispose();
 		}
 
 		/// <summary>
@@ -321,6 +325,7 @@ namespace Video
 						}
 					}
 				}
+				g.Dispose();
 			}
 		}
 
@@ -444,6 +449,9 @@ namespace Video
 					}
 				}
 			}
+			g.Dispose();
+			bufferGraphics.Dispose();
+			bufferBitmap.Dispose();
 			bufferBitmap = null;
 			
 		}

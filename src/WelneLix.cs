@@ -549,18 +549,17 @@ public class UserControl3 : UserControl
 	
 	/// <summary>
 	/// Only the columns where move events arrive are marked, so a fast drag can leave gaps. Any
-	/// button other than Left counts as erase, including no button at all, so just hovering over
-	/// the bar removes marked points.
+	/// button other than Left counts as erase; a move with no button changes nothing.
 	/// </summary>
 	void panel1_MouseMove(object sender, MouseEventArgs e)
 	{		
 		if(e.Button.ToString().Equals("Left"))
 		{
-			if(!points.Contains(e.X))
+			if(!points.Contains(e.X) && e.X >= 0 && e.X < panel1.Width)
 			{
 				points.Add(e.X);
 			}
-		}else{
+		}else if(!e.Button.ToString().Equals("None")){
 			if(points.Contains(e.X))
 			{
 				points.Remove(e.X);

@@ -49,9 +49,9 @@ namespace Video
             {
                 Directory.CreateDirectory(dir + "\\Conf");
             }
+            FileStream fs = null;
             try
             {
-                FileStream fs;
                 if (!File.Exists(nomef))
                 {
                     fs = File.Create(nomef);
@@ -60,7 +60,7 @@ namespace Video
                 {
                     fs = new FileStream(nomef, FileMode.Open);
                 }
-                StreamReader sr = new StreamReader(fs, System.Text.Encoding.ASCII);
+                StreamReader sr = new StreamReader(fs, System.Text.Encoding.UTF8);
 
                 String stringa;
 
@@ -68,8 +68,7 @@ namespace Video
                 // rewrite.
                 while ((stringa = sr.ReadLine()) != null && (!stringa.Trim().Equals("")))
                 {
-                    // EndsWith matches by suffix: looking for camera 1 also matches "#CAMERA 11".
-                    if (stringa.StartsWith("#CAMERA") && stringa.EndsWith(num))
+                    if (stringa.StartsWith("#CAMERA") && stringa.EndsWith(" " + num))
                     {
                         trovato = true;
                         trovato2 = true;
@@ -103,9 +102,10 @@ namespace Video
             }
             catch
             {
-                // Every exception triggers a recursive retry with no limit, so a persistent error
-                // ends only in stack overflow.
-                addCamera(i, dati, nome);
+                // On an error the camera is not saved; the stream is closed so that later reads
+                // and writes can open the file.
+                if (fs != null)
+                    fs.Close();
             }
 
         }
@@ -123,17 +123,18 @@ namespace Video
             String dir = asm.Location.Substring(0, asm.Location.LastIndexOf(Path.DirectorySeparatorChar));
             string nomef = dir + "\\Conf\\CameraSettings.sin";
 
+            FileStream fs = null;
             try
             {
-                FileStream fs = new FileStream(nomef, FileMode.Open);
-                StreamReader sr = new StreamReader(fs, System.Text.Encoding.ASCII);
+                fs = new FileStream(nomef, FileMode.Open);
+                StreamReader sr = new StreamReader(fs, System.Text.Encoding.UTF8);
                 String stringa;
 
                 // A blank line ends the read, so blocks after it are lost when the file is
                 // rewritten.
                 while ((stringa = sr.ReadLine()) != null && (!stringa.Trim().Equals("")))
                 {
-                    if (stringa.StartsWith("#CAMERA") && stringa.EndsWith(num))
+                    if (stringa.StartsWith("#CAMERA") && stringa.EndsWith(" " + num))
                     {
                         trovato = true;
                         trovato2 = true;
@@ -181,9 +182,10 @@ namespace Video
             }
             catch
             {
-                // Unbounded recursive retry on any error, including a missing file, since this
-                // method does not create it.
-                removeCamera(i);
+                // A missing file has no camera to remove; on an error the stream is closed and
+                // nothing is retried.
+                if (fs != null)
+                    fs.Close();
             }
 
         }
@@ -202,10 +204,11 @@ namespace Video
             String dir = asm.Location.Substring(0, asm.Location.LastIndexOf(Path.DirectorySeparatorChar));
             string nomef = dir + "\\Conf\\CameraSettings.sin";
 
+            FileStream fs = null;
             try
             {
-                FileStream fs = new FileStream(nomef,FileMode.Open);
-                StreamReader sr = new StreamReader(fs, System.Text.Encoding.ASCII);
+                fs = new FileStream(nomef,FileMode.Open);
+                StreamReader sr = new StreamReader(fs, System.Text.Encoding.UTF8);
                 string stringa;
 
                 while ((stringa = sr.ReadLine()) != null && (!stringa.Trim().Equals("")))
@@ -242,8 +245,8 @@ namespace Video
                 fs.Close();
                 if (!trovato)
                 {
-                    // When no block matches, dati is appended with no block header.
-                    temp = temp + dati;
+                    // When no block matches, the file is left as it is.
+                    return;
                 }
 
                 StreamWriter sw = new StreamWriter(nomef, false);
@@ -253,14 +256,14 @@ namespace Video
             }
             catch
             {
-                writeFasce(nome, dati);
+                if (fs != null)
+                    fs.Close();
             }
 
         }
 
         /// <summary>
-        /// Same as the name overload but the block is found by its "#CAMERA" number, again by
-        /// suffix.
+        /// Same as the name overload but the block is found by its "#CAMERA" number.
         /// </summary>
         public static void writeFasce(int i, string dati)
         {
@@ -272,9 +275,9 @@ namespace Video
             Assembly asm = Assembly.GetEntryAssembly();
             String dir = asm.Location.Substring(0, asm.Location.LastIndexOf(Path.DirectorySeparatorChar));
             string nomef = dir + "\\Conf\\CameraSettings.sin";
+            FileStream fs = null;
             try
             {
-                FileStream fs;
                 if (!File.Exists(nomef))
                 {
                     fs = File.Create(nomef);
@@ -283,13 +286,13 @@ namespace Video
                 {
                     fs = new FileStream(nomef, FileMode.Open);
                 }
-                StreamReader sr = new StreamReader(fs, System.Text.Encoding.ASCII);
+                StreamReader sr = new StreamReader(fs, System.Text.Encoding.UTF8);
 
                 String stringa;
 
                 while ((stringa = sr.ReadLine()) != null && (!stringa.Trim().Equals("")))
                 {
-                    if (stringa.StartsWith("#CAMERA") && stringa.EndsWith(num))
+                    if (stringa.StartsWith("#CAMERA") && stringa.EndsWith(" " + num))
                     {
                         trovato = true;
                         trovato2 = true;
@@ -319,7 +322,7 @@ namespace Video
                 fs.Close();
                 if (!trovato)
                 {
-                    temp = temp + dati;
+                    return;
                 }
 
                 StreamWriter sw = new StreamWriter(nomef, false);
@@ -329,7 +332,8 @@ namespace Video
             }
             catch
             {
-                writeFasce(i, dati);
+                if (fs != null)
+                    fs.Close();
             }
 
         }
@@ -340,9 +344,9 @@ namespace Video
             Assembly asm = Assembly.GetEntryAssembly();
             String dir = asm.Location.Substring(0, asm.Location.LastIndexOf(Path.DirectorySeparatorChar));
             string nomef = dir + "\\Conf\\CameraSettings.sin";
+            FileStream fs = null;
             try
             {
-                FileStream fs;
                 if (!File.Exists(nomef))
                 {
                     fs = File.Create(nomef);
@@ -351,7 +355,7 @@ namespace Video
                 {
                     fs = new FileStream(nomef, FileMode.Open);
                 }
-                StreamReader sr = new StreamReader(fs, System.Text.Encoding.ASCII);
+                StreamReader sr = new StreamReader(fs, System.Text.Encoding.UTF8);
 
                 string temp;
                 string appoggio = "";
@@ -368,15 +372,15 @@ namespace Video
 
                 }
 
-                // Written while the reader still holds the file open; if both paths are the same
-                // file, the write fails and the catch retries.
-                write(appoggio, false);
+                // Written once the reader has closed the file, which may be nomefile itself.
                 sr.Close();
                 fs.Close();
+                write(appoggio, false);
             }
             catch
             {
-                writeConfig(stringa, par);
+                if (fs != null)
+                    fs.Close();
             }
         }
 
@@ -419,8 +423,7 @@ namespace Video
             }
             catch
             {
-                // Unbounded recursive retry on failure.
-                writeError(err);
+                // On failure the line is dropped.
             }
         }
 
@@ -456,7 +459,7 @@ namespace Video
             }
             catch
             {
-                aggiungiFestivita(giorno);
+                // On failure the day is not saved.
             }
 
         }
@@ -469,9 +472,9 @@ namespace Video
             //nome file
             string nomef = dir + "\\Conf\\Festivities.sin";
 
+            FileStream fs = null;
             try
             {
-                FileStream fs;
                 if (!File.Exists(nomef))
                 {
                     fs = File.Create(nomef);
@@ -482,7 +485,7 @@ namespace Video
 
                 }
 
-                StreamReader sr = new StreamReader(fs, System.Text.Encoding.ASCII);
+                StreamReader sr = new StreamReader(fs, System.Text.Encoding.UTF8);
 
                 String temp;
                 String appoggio = "";
@@ -509,7 +512,8 @@ namespace Video
             }
             catch
             {
-                rimuoviFestivita(giorno);
+                if (fs != null)
+                    fs.Close();
             }
 
         }
@@ -545,8 +549,7 @@ namespace Video
             }
             catch
             {
-                // Unbounded recursive retry on failure.
-                Log(logMessage);
+                // On failure the line is dropped.
             }
         }
 
