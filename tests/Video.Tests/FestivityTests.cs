@@ -37,5 +37,21 @@ namespace Video.Tests
 			Assert.Equal(new[] {n}, gs.Controls.OfType<RadioButton>().Select(r => r.Text));
 			gs.Dispose();
 		}
+
+		[Fact]
+		public void ARangeAddsEachOfItsDaysOnce()
+		{
+			Conf.Reset();
+			GestSpecial gs = new GestSpecial();
+			Select(gs, new DateTime(2026, 12, 25));
+			gs.addDate();
+			Conf.Get<MonthCalendar>(gs, "monthCalendar1").SetSelectionRange(new DateTime(2026, 12, 24), new DateTime(2026, 12, 26));
+			gs.addDate();
+			gs.addDate();
+			string[] days = new[] {25, 24, 26}.Select(d => new DateTime(2026, 12, d).ToShortDateString()).Select(d => d + " " + d).ToArray();
+			Assert.Equal(days, gs.Controls.OfType<RadioButton>().Select(r => r.Text));
+			Assert.Equal(string.Join("\n", days) + "\n", Conf.Read("Festivities.sin").Replace("\r", ""));
+			gs.Dispose();
+		}
 	}
 }

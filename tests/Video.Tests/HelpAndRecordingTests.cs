@@ -51,6 +51,18 @@ namespace Video.Tests
 			Assert.EndsWith("Ingresso recording started  ", lines[0]);
 			Assert.EndsWith("Ingresso recording stopped  ", lines[1]);
 			Assert.Contains("Unable to record stream: ", lines[2]);
+
+			// A line that cannot be written is dropped.
+			File.Delete(log);
+			Directory.CreateDirectory(log);
+			try
+			{
+				Log.Instance.LogMyError("dropped", dir);
+			}
+			finally
+			{
+				Directory.Delete(log);
+			}
 		}
 	}
 }

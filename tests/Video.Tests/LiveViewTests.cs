@@ -15,12 +15,19 @@ namespace Video.Tests
 			Conf.SaveCamera("Ingresso", "127.0.0.1");
 			MainForm mf = new MainForm();
 			mf.setCamera();
+			Scheduler configuration = Conf.Get<Scheduler>(mf, "scheduler");
 			Conf.Call(mf, "RealTimeVisionToolStripMenuItemClick", mf, EventArgs.Empty);
 			CameraForm cf = Assert.Single(Conf.Get<List<CameraForm>>(mf, "cameras"));
 			Assert.Equal("http://127.0.0.1/axis-cgi/mjpg/video.cgi?resolution=640x480&compression=30&fps=15&clock=1", cf.Camera.MediaURL);
 			Assert.Equal("Ingresso", cf.checkBox.Text);
 			Assert.False(cf.checkBox.Checked);
 			Assert.Same(Conf.Get<Panel>(mf, "principale"), cf.CamPan.Parent);
+			Assert.True(configuration.IsDisposed);
+
+			// A rebuild releases the view it replaces.
+			Conf.Call(mf, "Om1Click", mf, EventArgs.Empty);
+			Assert.True(cf.Camera.IsDisposed);
+			Assert.True(cf.IsDisposed);
 		}
 
 		[Fact]
@@ -57,6 +64,7 @@ namespace Video.Tests
 			mf.setCamera();
 			Conf.Call(mf, "myNotifyIcon_Click", mf, EventArgs.Empty);
 			Assert.True(mf.Visible);
+			Assert.Empty(Conf.All<Scheduler>(mf));
 			CameraForm cf = Assert.Single(Conf.Get<List<CameraForm>>(mf, "cameras"));
 			Assert.Same(Conf.Get<Panel>(mf, "principale"), cf.CamPan.Parent);
 			mf.Hide();

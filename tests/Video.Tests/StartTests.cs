@@ -25,5 +25,23 @@ namespace Video.Tests
 			Assert.Empty(Conf.All<Scheduler>(Conf.Get<Panel>(mf, "principale")));
 			mf.Hide();
 		}
+
+		[Fact]
+		public void CloseAndClosingTheWindowEndTheMainForm()
+		{
+			Conf.Reset();
+			MainForm mf = new MainForm();
+			mf.Show();
+			Conf.Get<ToolStripMenuItem>(mf, "closeToolStripMenuItem").PerformClick();
+			Assert.True(mf.IsDisposed);
+
+			mf = new MainForm();
+			mf.Show();
+			bool disposedWhileClosing = true;
+			mf.Closing += (s, e) => disposedWhileClosing = mf.IsDisposed;
+			mf.Close();
+			Assert.False(disposedWhileClosing);
+			Assert.True(mf.IsDisposed);
+		}
 	}
 }
