@@ -30,8 +30,6 @@ namespace Video
         public static string getVersion()
         {
             Assembly entryAssembly = Assembly.GetEntryAssembly();
-            string location  =  entryAssembly.Location;
-            location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             AssemblyName assemblyName = AssemblyName.GetAssemblyName(entryAssembly.Location);
             return assemblyName.Version.ToString();
         }
@@ -40,14 +38,13 @@ namespace Video
         {
             List<AdvancedCamera> list = new List<AdvancedCamera>();
             AdvancedCamera item = null;
-            bool flag = false;
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str2 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
+            string dir = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
             // Every reader builds its path from the folder of the entry assembly, without the
             // trailing separator, and then appends "\Conf\...". Folder and file names must stay in
             // step with the code that writes these files.
-            string path = str2 + @"\Conf\CameraSettings.sin";
+            string path = dir + @"\Conf\CameraSettings.sin";
             string data = "";
             FileStream stream = null;
             try
@@ -56,17 +53,9 @@ namespace Video
                 StreamReader reader = new StreamReader(stream, Encoding.UTF8);
                 while ((data = reader.ReadLine()) != null)
                 {
-                    if (data.StartsWith("#CAMERA"))
-                    {
-                        flag = true;
-                    }
-                    if (data.EndsWith("**********"))
-                    {
-                        flag = false;
-                    }
                     if (data.StartsWith("NAME"))
                     {
-                        item = new AdvancedCamera(data.Substring(5), str2);
+                        item = new AdvancedCamera(data.Substring(5), dir);
                         list.Add(item);
                     }
                     if (data.StartsWith("IP"))
@@ -76,7 +65,6 @@ namespace Video
                     TimeSlot slot;
                     if (data.StartsWith("MON"))
                     {
-                        flag = true;
                         slot = new TimeSlot();
                         // In this method the days are numbered SUN=1, MON=2 through SAT=7, and
                         // SPECIAL=8. The single-day readData overloads use MON=1 through SUN=7 and
@@ -108,7 +96,6 @@ namespace Video
                     }
                     if (data.StartsWith("TUE"))
                     {
-                        flag = true;
                         slot = new TimeSlot();
                         slot.setDay(3);
                         if (!data.Substring(3).Trim().Equals(""))
@@ -124,7 +111,6 @@ namespace Video
                     }
                     if (data.StartsWith("WED"))
                     {
-                        flag = true;
                         slot = new TimeSlot();
                         slot.setDay(4);
                         if (!data.Substring(3).Trim().Equals(""))
@@ -140,7 +126,6 @@ namespace Video
                     }
                     if (data.StartsWith("THU"))
                     {
-                        flag = true;
                         slot = new TimeSlot();
                         slot.setDay(5);
                         if (!data.Substring(3).Trim().Equals(""))
@@ -156,7 +141,6 @@ namespace Video
                     }
                     if (data.StartsWith("FRI"))
                     {
-                        flag = true;
                         slot = new TimeSlot();
                         slot.setDay(6);
                         if (!data.Substring(3).Trim().Equals(""))
@@ -172,7 +156,6 @@ namespace Video
                     }
                     if (data.StartsWith("SAT"))
                     {
-                        flag = true;
                         slot = new TimeSlot();
                         slot.setDay(7);
                         if (!data.Substring(3).Trim().Equals(""))
@@ -188,7 +171,6 @@ namespace Video
                     }
                     if (data.StartsWith("SUN"))
                     {
-                        flag = true;
                         slot = new TimeSlot();
                         slot.setDay(1);
                         if (!data.Substring(3).Trim().Equals(""))
@@ -204,7 +186,6 @@ namespace Video
                     }
                     if (data.StartsWith("SPECIAL"))
                     {
-                        flag = true;
                         slot = new TimeSlot();
                         slot.setDay(8);
                         // "SPECIAL" has seven letters, so the emptiness test starts at offset 7
@@ -235,15 +216,15 @@ namespace Video
         public static TimeSlot readData(string day, int indice)
         {
             TimeSlot[] slotArray =  new TimeSlot[8];
-            bool flag = false;
-            bool flag2 = false;
+            bool inBlock = false;
+            bool blockFound = false;
             int index = 0;
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str2 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
-            string path = str2 + @"\Conf\CameraSettings.sin";
+            string dir = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
+            string path = dir + @"\Conf\CameraSettings.sin";
             string data = "";
-            string str4 = Convert.ToString(indice);
+            string number = Convert.ToString(indice);
             FileStream stream = null;
             try
             {
@@ -255,21 +236,20 @@ namespace Video
                 {
                     // The camera block is chosen by a "#CAMERA" header whose text ends with a space
                     // and the given number. Only the first header that matches can open a block,
-                    // because flag2 stays set after it.
-                    if ((((data.StartsWith("#CAMERA") && data.EndsWith(" " + str4)) && !flag) && !flag2))
+                    // because blockFound stays set after it.
+                    if ((((data.StartsWith("#CAMERA") && data.EndsWith(" " + number)) && !inBlock) && !blockFound))
                     {
-                        flag = true;
-                        flag2 = true;
+                        inBlock = true;
+                        blockFound = true;
                     }
                     // A line ending in ten asterisks closes the current block. Day lines after it
                     // are ignored, even if they start with the requested tag.
-                    if (flag && data.EndsWith("**********"))
+                    if (inBlock && data.EndsWith("**********"))
                     {
-                        flag = false;
+                        inBlock = false;
                     }
-                    if (flag && data.StartsWith(day))
+                    if (inBlock && data.StartsWith(day))
                     {
-                        flag = true;
                         TimeSlot slot = new TimeSlot();
                         if (day.Equals("MON"))
                         {
@@ -344,14 +324,13 @@ namespace Video
 
         public static string getIpByName(string name)
         {
-            string str = name;
             string data = "";
-            string str3 = "";
-            bool flag = false;
+            string ip = "";
+            bool nameFound = false;
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str5 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
-            string path = str5 + @"\Conf\CameraSettings.sin";
+            string dir = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
+            string path = dir + @"\Conf\CameraSettings.sin";
             FileStream stream = null;
             try
             {
@@ -360,18 +339,18 @@ namespace Video
                 while ((data = reader.ReadLine()) != null)
                 {
                     // The match is made on the end of the NAME line only. The first "IP" line
-                    // after it supplies the address, and later IP lines are ignored once flag is
-                    // cleared.
-                    if ((!flag && data.StartsWith("NAME")) && data.EndsWith(str))
+                    // after it supplies the address, and later IP lines are ignored once nameFound
+                    // is cleared.
+                    if ((!nameFound && data.StartsWith("NAME")) && data.EndsWith(name))
                     {
-                        flag = true;
+                        nameFound = true;
                     }
-                    if (flag && data.StartsWith("IP"))
+                    if (nameFound && data.StartsWith("IP"))
                     {
                         // The "IP" tag plus one separator character is removed, and the rest is
                         // trimmed.
-                        str3 = data.Substring(3).Trim();
-                        flag = false;
+                        ip = data.Substring(3).Trim();
+                        nameFound = false;
                     }
                 }
                 reader.Close();
@@ -382,7 +361,7 @@ namespace Video
                 if (stream != null)
                     stream.Close();
             }
-            return str3;
+            return ip;
         }
 
         public static List<string> getCameraNames()
@@ -391,11 +370,11 @@ namespace Video
             List<string> list =  new List<string>();
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str2 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
-            string path = str2 + @"\Conf\CameraSettings.sin";
+            string dir = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
+            string path = dir + @"\Conf\CameraSettings.sin";
             // When the settings file is missing, an empty list is returned rather than an
             // exception.
-            if (File.Exists(str2 +  @"\Conf\CameraSettings.sin"))
+            if (File.Exists(dir +  @"\Conf\CameraSettings.sin"))
             {
                 FileStream stream = null;
                 try
@@ -406,7 +385,6 @@ namespace Video
                     {
                         if (data.StartsWith("NAME"))
                         {
-                            data.Substring(5).Trim();
                             // Drops "NAME" and one separator character. For "NAME Entrance" the
                             // result is "Entrance".
                             list.Add(data.Substring(5).Trim());
@@ -465,36 +443,36 @@ namespace Video
 
         public static string getPar(string nomecam, string par)
         {
-            bool flag = false;
-            bool flag2 = false;
-            string str = "";
-            string str2 = "";
+            bool inBlock = false;
+            bool found = false;
+            string line = "";
+            string value = "";
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str4 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
-            string path = str4 + @"\Conf\CameraSettings.sin";
+            string dir = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
+            string path = dir + @"\Conf\CameraSettings.sin";
             FileStream stream = null;
             try
             {
                 stream = new FileStream(path, FileMode.Open);
                 StreamReader reader = new StreamReader(stream, Encoding.UTF8);
                 // The scan ends as soon as the first value has been taken.
-                while ((((str = reader.ReadLine()) != null) && !flag2))
+                while ((((line = reader.ReadLine()) != null) && !found))
                 {
                     // Lines before the matching NAME line are never considered. After it, the
                     // first line starting with par is used, even if it belongs to a later camera
                     // block.
-                    if (str.StartsWith("NAME") && str.EndsWith(nomecam))
+                    if (line.StartsWith("NAME") && line.EndsWith(nomecam))
                     {
-                        flag = true;
+                        inBlock = true;
                     }
-                    if ((flag && str.StartsWith(par)) && !flag2)
+                    if ((inBlock && line.StartsWith(par)) && !found)
                     {
                         // The parameter tag is cut off and the remainder trimmed. For par "PORT"
                         // and the line "PORT 554" the result is "554". If the tag is not found,
                         // the result is an empty string.
-                        str2 = str.Substring(par.Length).Trim();
-                        flag2 = true;
+                        value = line.Substring(par.Length).Trim();
+                        found = true;
                     }
                 }
                 reader.Close();
@@ -505,36 +483,36 @@ namespace Video
                 if (stream != null)
                     stream.Close();
             }
-            return str2;
+            return value;
         }
 
         public static string getParByIndex(string par, int index)
         {
-            bool flag = false;
-            bool flag2 = false;
-            string str = "";
-            string str2 = "";
+            bool inBlock = false;
+            bool found = false;
+            string line = "";
+            string value = "";
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str4 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
-            string path = str4 + @"\Conf\CameraSettings.sin";
+            string dir = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
+            string path = dir + @"\Conf\CameraSettings.sin";
             FileStream stream = null;
             try
             {
                 stream = new FileStream(path, FileMode.Open);
                 StreamReader reader = new StreamReader(stream, Encoding.UTF8);
-                while ((((str = reader.ReadLine()) != null) && !flag2))
+                while ((((line = reader.ReadLine()) != null) && !found))
                 {
                     // The block is picked by a "#CAMERA" header ending with the given number. Its
                     // first line starting with par gives the value.
-                    if (((str.StartsWith("#CAMERA") && str.EndsWith(" " + Convert.ToString(index))) && !flag2))
+                    if (((line.StartsWith("#CAMERA") && line.EndsWith(" " + Convert.ToString(index))) && !found))
                     {
-                        flag = true;
+                        inBlock = true;
                     }
-                    if ((flag && str.StartsWith(par)) && !flag2)
+                    if ((inBlock && line.StartsWith(par)) && !found)
                     {
-                        str2 = str.Substring(par.Length).Trim();
-                        flag2 = true;
+                        value = line.Substring(par.Length).Trim();
+                        found = true;
                     }
                 }
                 reader.Close();
@@ -545,42 +523,42 @@ namespace Video
                 if (stream != null)
                     stream.Close();
             }
-            return str2;
+            return value;
         }
 
         public static int getIndex(string nomecam)
         {
-            bool flag = false;
-            bool flag2 = false;
-            bool flag3 = false;
-            int num = 0;
-            string str = "";
+            bool inBlock = false;
+            bool found = false;
+            bool nameMatched = false;
+            int index = 0;
+            string line = "";
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str3 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
-            string path = str3 + @"\Conf\CameraSettings.sin";
+            string dir = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
+            string path = dir + @"\Conf\CameraSettings.sin";
             FileStream stream = null;
             try
             {
                 stream = new FileStream(path, FileMode.Open);
                 StreamReader reader = new StreamReader(stream, Encoding.UTF8);
-                while ((((str = reader.ReadLine()) != null) && !flag2))
+                while ((((line = reader.ReadLine()) != null) && !found))
                 {
-                    if ((str.StartsWith("#CAMERA") && !flag))
+                    if ((line.StartsWith("#CAMERA") && !inBlock))
                     {
-                        flag = true;
+                        inBlock = true;
                     }
-                    if (((flag && str.StartsWith("NAME")) && (str.EndsWith(nomecam) && !flag2)))
+                    if (((inBlock && line.StartsWith("NAME")) && (line.EndsWith(nomecam) && !found)))
                     {
-                        flag3 = true;
-                        flag2 = true;
+                        nameMatched = true;
+                        found = true;
                     }
-                    if (flag && str.EndsWith("**********"))
+                    if (inBlock && line.EndsWith("**********"))
                     {
-                        flag = false;
-                        if (!flag3)
+                        inBlock = false;
+                        if (!nameMatched)
                         {
-                            num++;
+                            index++;
                         }
                     }
                 }
@@ -592,7 +570,7 @@ namespace Video
                 if (stream != null)
                     stream.Close();
             }
-            return num;
+            return index;
         }
 
         /// <summary>
@@ -603,8 +581,8 @@ namespace Video
             List<string> list =  new List<string>();
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str2 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
-            string path = str2 + @"\Conf\Festivities.sin";
+            string dir = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
+            string path = dir + @"\Conf\Festivities.sin";
             string item = "";
             FileStream stream = null;
             try
@@ -629,14 +607,14 @@ namespace Video
         public static TimeSlot readData(string day, string nome)
         {
             TimeSlot[] slotArray =  new TimeSlot[8];
-            bool flag = false;
-            bool flag2 = false;
+            bool inBlock = false;
+            bool blockFound = false;
             int index = 0;
             string data = "";
             Assembly entryAssembly = Assembly.GetEntryAssembly();
             string location  =  entryAssembly.Location;
-            string str3 = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
-            string path = str3 + @"\Conf\CameraSettings.sin";
+            string dir = location.Substring(0, location.LastIndexOf(Path.DirectorySeparatorChar));
+            string path = dir + @"\Conf\CameraSettings.sin";
             FileStream stream = null;
             try
             {
@@ -648,18 +626,17 @@ namespace Video
                     // Here the block starts at the first "NAME" line ending with the given name,
                     // not at a "#CAMERA" header. Day lines placed before the NAME line in the same
                     // block are skipped.
-                    if (((data.StartsWith("NAME") && data.EndsWith(nome)) && (!flag && !flag2)))
+                    if (((data.StartsWith("NAME") && data.EndsWith(nome)) && (!inBlock && !blockFound)))
                     {
-                        flag = true;
-                        flag2 = true;
+                        inBlock = true;
+                        blockFound = true;
                     }
-                    if (flag && data.EndsWith("**********"))
+                    if (inBlock && data.EndsWith("**********"))
                     {
-                        flag = false;
+                        inBlock = false;
                     }
-                    if (flag && data.StartsWith(day))
+                    if (inBlock && data.StartsWith(day))
                     {
-                        flag = true;
                         TimeSlot slot = new TimeSlot();
                         if (day.Equals("MON"))
                         {
