@@ -52,10 +52,10 @@ namespace Video
 		{
 			// Resize form to ruler size
 			Graphics cg = this.CreateGraphics();
-			HRes = cg.DpiY;
-			VRes = cg.DpiX;				
-			RulerWidth = Convert.ToInt16(VRes);
-			RulerHeight = Convert.ToInt16(HRes);
+			HRes = cg.DpiX;
+			VRes = cg.DpiY;				
+			RulerWidth = Convert.ToInt16(HRes);
+			RulerHeight = Convert.ToInt16(VRes);
 			cg.Dispose();
 			
 			this.Width=720;
@@ -93,7 +93,7 @@ namespace Video
 			this.MaximumSize = new System.Drawing.Size(720, 35);
 			this.Name = "TimeRuler";
 			this.Size = new System.Drawing.Size(720, 35);
-			this.Paint += new System.Windows.Forms.PaintEventHandler(this.Form1_Paint);
+			this.Paint += new System.Windows.Forms.PaintEventHandler(this.TimeRuler_Paint);
 			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.TimeRuler_MouseMove);
 			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.TimeRuler_MouseDown);
 			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.TimeRuler_MouseUp);
@@ -110,8 +110,8 @@ namespace Video
 			// draw over it and the ticks draw over both.
 			g.FillRectangle(Brushes.PapayaWhip,0,0,720,35);
 			g.DrawRectangle(Pens.Black, 0, 0, this.ClientSize.Width-1, this.ClientSize.Height-1);
-			int puntini=0;
-			int ccc=0;
+			int minutes=0;
+			int step=0;
 			int n=0;
 			if(points.Count!=0){
 			for(int i=0;i<points.Count;i++)
@@ -127,29 +127,29 @@ namespace Video
 				if(x%30==0)
 				{
 				g.DrawLine(Pens.Black, x, (15), x, (30));
-				string calx=Convert.ToString(n);
+				string hourLabel=Convert.ToString(n);
 				if(n<10)
-					calx=" "+calx;
-				g.DrawString(calx, TheFont, Brushes.Black,(float)(x-7),0);	
-				puntini=0;
-				ccc=0;
+					hourLabel=" "+hourLabel;
+				g.DrawString(hourLabel, TheFont, Brushes.Black,x-7,0);	
+				minutes=0;
+				step=0;
 				n++;
 				}
 				else
 				{
-					ccc+=1;
-					// puntini rises by 10 for each 5-pixel step within the hour. At the third step
+					step+=1;
+					// minutes rises by 10 for each 5-pixel step within the hour. At the third step
 					// (15 pixels, half an hour) it reads 30 and is printed as a label.
-					if(puntini==50)
-						puntini=0;
-					puntini+=10;
+					if(minutes==50)
+						minutes=0;
+					minutes+=10;
 					
-					if(ccc==3)
+					if(step==3)
 					{
-					string xz=Convert.ToString(puntini);	
+					string minutesLabel=Convert.ToString(minutes);	
 					g.DrawLine(Pens.Black, x, (20), x, (30));
-					g.DrawString(xz, mFont, Brushes.Black,(float)(x-5),10);	
-					ccc=0;
+					g.DrawString(minutesLabel, mFont, Brushes.Black,x-5,10);	
+					step=0;
 					}	
 					else
 					{
@@ -158,11 +158,11 @@ namespace Video
 				}
 			}
 		}
-		private void Form1_Paint(object sender, PaintEventArgs e)
+		private void TimeRuler_Paint(object sender, PaintEventArgs e)
 		{
 			Graphics g = e.Graphics;
 			
-			RulerHeight=(10-(10-11));
+			RulerHeight=11;
 			DrawRuler(g);
 			
 		}
@@ -170,12 +170,10 @@ namespace Video
 		public void TimeRuler_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			mouse_is_down = true;
-			string button=e.Button.ToString();
 			int a=e.X;
 			Graphics g=this.CreateGraphics();
 			// Snaps the click to its 5-pixel slot, e.g. x=137 becomes 135, so the same slot is
 			// never stored under two values.
-			int mod=a%5;
 			a=a/5;
 			a=a*5;
 			if(e.Button==MouseButtons.Left)
@@ -203,8 +201,8 @@ namespace Video
 			
 			// The ticks are redrawn because filling the slot painted over them. This loop must
 			// match the one in DrawRuler.
-			int puntini=0;
-			int ccc=0;
+			int minutes=0;
+			int step=0;
 			int n=0;			
 			for (int x = 0; x < 720; x+=5)
 			{
@@ -212,27 +210,27 @@ namespace Video
 				if(x%30==0)
 				{
 					g.DrawLine(Pens.Black, x, (15), x, (30));
-					string calx=Convert.ToString(n);
+					string hourLabel=Convert.ToString(n);
 					if(n<10)
-						calx=" "+calx;
-					g.DrawString(calx, TheFont, Brushes.Black,(float)(x-7),0);	
-					puntini=0;
-					ccc=0;
+						hourLabel=" "+hourLabel;
+					g.DrawString(hourLabel, TheFont, Brushes.Black,x-7,0);	
+					minutes=0;
+					step=0;
 					n++;
 				}
 				else
 				{
-					ccc+=1;
-					if(puntini==50)
-						puntini=0;
-					puntini+=10;
+					step+=1;
+					if(minutes==50)
+						minutes=0;
+					minutes+=10;
 					
-					if(ccc==3)
+					if(step==3)
 					{
-						string xz=Convert.ToString(puntini);	
+						string minutesLabel=Convert.ToString(minutes);	
 						g.DrawLine(Pens.Black, x, (20), x, (30));
-						g.DrawString(xz, mFont, Brushes.Black,(float)(x-5),10);	
-						ccc=0;
+						g.DrawString(minutesLabel, mFont, Brushes.Black,x-5,10);	
+						step=0;
 					}	
 					else
 					{
@@ -244,26 +242,21 @@ namespace Video
 		}
 
 		/// <summary>
-		/// Sorting here keeps points ordered after a drag. The loop below has no effect.
+		/// Sorting here keeps points ordered after a drag.
 		/// </summary>
 		public void TimeRuler_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			mouse_is_down=false;
 			points.Sort();
-			for(int i=0;i<points.Count;i++){
-				int a=points[i];
-			}
 				
 		}
 
 		public void TimeRuler_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			string button=e.Button.ToString();
 			if(mouse_is_down)
 			{
 				int a=e.X;
 				Graphics g=this.CreateGraphics();
-				int mod=a%5;
 				a=a/5;
 				a=a*5;
 				if(e.Button==MouseButtons.Left)
@@ -289,35 +282,35 @@ namespace Video
 				}
 			
 			
-				int puntini=0;
-				int ccc=0;
+				int minutes=0;
+				int step=0;
 				int n=0;			
 				for (int x = 0; x < 720; x+=5)
 				{
 					if(x%30==0)
 					{
 						g.DrawLine(Pens.Black, x, (15), x, (30));
-						string calx=Convert.ToString(n);
+						string hourLabel=Convert.ToString(n);
 						if(n<10)
-							calx=" "+calx;
-						g.DrawString(calx, TheFont, Brushes.Black,(float)(x-7),0);	
-						puntini=0;
-						ccc=0;
+							hourLabel=" "+hourLabel;
+						g.DrawString(hourLabel, TheFont, Brushes.Black,x-7,0);	
+						minutes=0;
+						step=0;
 						n++;
 					}
 					else
 					{
-						ccc+=1;
-						if(puntini==50)
-							puntini=0;
-						puntini+=10;
+						step+=1;
+						if(minutes==50)
+							minutes=0;
+						minutes+=10;
 					
-						if(ccc==3)
+						if(step==3)
 						{
-							string xz=Convert.ToString(puntini);	
+							string minutesLabel=Convert.ToString(minutes);	
 							g.DrawLine(Pens.Black, x, (20), x, (30));
-							g.DrawString(xz, mFont, Brushes.Black,(float)(x-5),10);	
-							ccc=0;
+							g.DrawString(minutesLabel, mFont, Brushes.Black,x-5,10);	
+							step=0;
 						}	
 						else
 						{
@@ -329,7 +322,7 @@ namespace Video
 			}
 		}
 
-		private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void TimeRuler_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 				
 		}
@@ -340,15 +333,15 @@ namespace Video
 		public void setTime(int xs)
 		{
 			int x=2*xs;
-			int m=x/60;
-			String mm=Convert.ToString(m);
+			int h=x/60;
+			String hh=Convert.ToString(h);
+			if(h<10)
+				hh="0"+hh;
+			int m=x%60;
+			string mm=Convert.ToString(m);
 			if(m<10)
 				mm="0"+mm;
-			int s=x%60;
-			string ss=Convert.ToString(s);
-			if(s<10)
-				ss="0"+ss;
-			time=mm+":"+ss;
+			time=hh+":"+mm;
 
 		}
 		public string getTime()
@@ -358,7 +351,6 @@ namespace Video
 
 		public void reset()
 		{
-			points=null;
 			points=new List<int>();
 			this.Refresh();
 		}
@@ -382,8 +374,6 @@ namespace Video
 			int e=0;
 			int st=0;
 			int x=0;
-			int xx=0;
-			string result="\n";
 			// The extra step at i == Width acts as a background pixel. It closes a band that runs
 			// to the right edge.
 			for (int i = 0; i <= bufferBitmap.Width; i++)
@@ -402,7 +392,6 @@ namespace Video
 					{
 				
 						e=i;
-						result=result+"start point= "+s+"  --  end point= "+e+"\n";
 						// A start at pixel 270 becomes 540 minutes, which is "09:00".
 						s=s*2;
 						st=s/60;
@@ -438,7 +427,6 @@ namespace Video
 							me="00";
 						}
 						
-						string sst="["+os+":"+ms+"-"+oe+":"+me+"]";
 						
 						
 						// addFascia reads os, ms, oe and me, so it must run after all four are set
@@ -452,7 +440,6 @@ namespace Video
 			g.Dispose();
 			bufferGraphics.Dispose();
 			bufferBitmap.Dispose();
-			bufferBitmap = null;
 			
 		}
 		public void addFascia()
@@ -505,7 +492,6 @@ namespace Video
 		{
 			if(pp==null)
 			{
-				points=null;
 				points=new List<int>();
 			}
 			else
@@ -522,15 +508,15 @@ namespace Video
 		public void setStartTime(int xs)
 		{
 			int x=2*xs;
-			int m=x/60;
-			String mm=Convert.ToString(m);
+			int h=x/60;
+			String hh=Convert.ToString(h);
+			if(h<10)
+				hh="0"+hh;
+			int m=x%60;
+			string mm=Convert.ToString(m);
 			if(m<10)
 				mm="0"+mm;
-			int s=x%60;
-			string ss=Convert.ToString(s);
-			if(s<10)
-				ss="0"+ss;
-			startTime=mm+":"+ss;
+			startTime=hh+":"+mm;
 
 		}
 		public string getStartTime()
