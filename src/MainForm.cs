@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using System.Reflection;
 
 
 namespace Video
@@ -11,7 +10,7 @@ namespace Video
 	public class MainForm: Form
 	{
 		
-		Log sg = Log.Instance;
+		Log log = Log.Instance;
 		
 		int screenW;
 		int screenH;
@@ -90,14 +89,12 @@ namespace Video
 		public MainForm()
 		{
 			System.Drawing.Graphics graphics = this.CreateGraphics();
-			var RES_X = graphics.DpiX;
-			var RES_Y = graphics.DpiY;
 			graphics.Dispose();
 	
 			// Leaves 60 pixels below the menu and toolbar and 10 pixels across. Every panel size
 			// later in the class is derived from these two values.
-			screenH = (int)System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height - 60;
-			screenW = (int)System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - 10;
+			screenH = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height - 60;
+			screenW = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - 10;
 			
 			InitializeComponent();
 			
@@ -111,7 +108,7 @@ namespace Video
 			
 			// The toolbar fills the width to the right of the menu strip: screenW minus the menu
 			// width minus 10.
-			toolStrip1.Size = new Size((int)(screenW-menuStrip1.Width-10), menuStrip1.Height);
+			toolStrip1.Size = new Size(screenW-menuStrip1.Width-10, menuStrip1.Height);
 			
 			
 			//**** Controllo aspetto finestra ***
@@ -127,7 +124,6 @@ namespace Video
 			this.principale.Location = new System.Drawing.Point(0,85);
 			this.principale.Size = new System.Drawing.Size(screenW,screenH-60);
 			
-			Assembly a = System.Reflection.Assembly.GetEntryAssembly();
 			dir = ParametersReader.getMainDir();
 			
 			setMainFormInterface();
@@ -787,8 +783,6 @@ namespace Video
 		[STAThread]
 		static void Main()
 		{
-			Assembly a = System.Reflection.Assembly.GetEntryAssembly();
-			string appl_path = a.Location.Substring(0, a.Location.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
 			Application.Run(new MainForm());
 		}
 		void myPlayFileButton_Click(object sender,EventArgs e)
@@ -962,7 +956,6 @@ namespace Video
 				if(cameraNames.Count != 0)
 				{
 					this.logoBox.Visible = false;
-					int cam_count = cameras.Count;
 					cameras.Clear();
 					string name = cameraNames[0];
 					CameraForm cp = new CameraForm(name,320,240);
@@ -1149,8 +1142,6 @@ namespace Video
 		
 		void versionMenuItemClick(object sender,EventArgs e)
 		{
-			System.Drawing.Graphics graphics = this.CreateGraphics();
-			graphics.Dispose();
 			MessageBox.Show("WelneLixTrial\n"+ParametersReader.getVersion()+"\nLicence up to 1 camera in view mode only.");
 		}
 		
