@@ -15,7 +15,7 @@ namespace Video
 		private List<TabPage> cameraPages = new List<TabPage>();
 		private List<UserControl2> u2s = new List<UserControl2>();
 		private int count;
-		private Report cf = Report.Instance;
+		private Report report = Report.Instance;
 		private MainForm mf;
 		private Rectangle tabArea;
 		private RectangleF tabTextArea;
@@ -31,14 +31,11 @@ namespace Video
 			mf = m;
 			Assembly assembly = Assembly.GetEntryAssembly();
 			string cameraDir = Path.GetDirectoryName(assembly.Location);
-			cf.getDir();
 			screenH = Screen.PrimaryScreen.WorkingArea.Height;
 			screenW = Screen.PrimaryScreen.WorkingArea.Width;
 			this.InitializeComponent();
 			this.Size = new Size(screenW, screenH - 155);
 			Graphics g = this.CreateGraphics();
-			float scaley = g.DpiY;
-			float scalex = g.DpiX;
 			g.Dispose();
 			this.ClientSize = new Size(screenW, screenH - 155);
 			//Configurazione del chooser
@@ -150,7 +147,7 @@ namespace Video
 			cameraPages.Add(tp);
 			this.tabControl1.Controls.Add(tp);
 			tabArea = tabControl1.GetTabRect(0);
-			tabTextArea = (RectangleF)tabControl1.GetTabRect(0);
+			tabTextArea = tabControl1.GetTabRect(0);
 
 		}
 
@@ -225,7 +222,7 @@ namespace Video
 		/// </summary>
 		public void SaveSettings()
 		{
-			u2s[0].getUserContro1().SaveData();
+			u2s[0].getUserControl1().SaveData();
 			u2s[0].getProgrammer().saveData();
 			mf.enableToolStrip();
 		}

@@ -35,7 +35,7 @@ namespace Video
 			this.Controls.Add(programmer);
 		}
 
-		public UserControl1 getUserContro1()
+		public UserControl1 getUserControl1()
 		{
 			return userControl1;
 		}

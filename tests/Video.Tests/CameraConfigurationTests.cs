@@ -22,7 +22,7 @@ namespace Video.Tests
 			Conf.Reset();
 			MainForm mf = new MainForm();
 			UserControl2 u2 = OpenConfiguration(mf);
-			UserControl1 uc1 = u2.getUserContro1();
+			UserControl1 uc1 = u2.getUserControl1();
 			string[] values = {"Ingresso", "127.0.0.1", "admin", "pw", "640x480", "15", "30", "7"};
 			string[] keys = {"NAME", "IP", "user", "pass", "RR", "RFR", "QoR", "ST"};
 			for (int i = 0; i < keys.Length; i++)
@@ -47,7 +47,7 @@ namespace Video.Tests
 			Assert.Equal("Cortile", Conf.All<TabControl>(Conf.Get<Scheduler>(mf, "scheduler"))[0].TabPages[0].Text);
 
 			// Reopened, the panel shows what was saved.
-			uc1 = OpenConfiguration(mf).getUserContro1();
+			uc1 = OpenConfiguration(mf).getUserControl1();
 			Assert.Equal("127.0.0.1", uc1.Controls["IP"].Text);
 			Assert.Equal("Cortile", uc1.Controls["NAME"].Text);
 		}
@@ -59,7 +59,7 @@ namespace Video.Tests
 			Conf.SaveCamera("Ingresso", "127.0.0.1");
 			MainForm mf = new MainForm();
 			UserControl2 u2 = OpenConfiguration(mf);
-			Button remove = u2.getUserContro1().Controls.OfType<Button>().First(b => b.Text == "Remove camera");
+			Button remove = u2.getUserControl1().Controls.OfType<Button>().First(b => b.Text == "Remove camera");
 			// A click gives the button the focus before its page goes.
 			remove.Select();
 			remove.PerformClick();
@@ -71,7 +71,7 @@ namespace Video.Tests
 		public void FindAvailableCameraListsTheDevicesAndPutsThePickedAddressInTheIpField()
 		{
 			Conf.Reset();
-			UserControl1 uc1 = OpenConfiguration(new MainForm()).getUserContro1();
+			UserControl1 uc1 = OpenConfiguration(new MainForm()).getUserControl1();
 			Button find = uc1.Controls.OfType<Button>().First(b => b.Text == "Find available camera");
 			string devices = Path.GetTempFileName();
 			File.WriteAllText(devices, "Ingresso 127.0.0.10\nCortile 127.0.0.11\n");
