@@ -13,9 +13,9 @@ namespace Video
         private DateTime startTime;
         private DateTime endTime;
 
-        public CameraDateRecords(ParameterizedCamera nome, DateTime start, DateTime end)
+        public CameraDateRecords(ParameterizedCamera camera, DateTime start, DateTime end)
         {
-            this.camera = nome;
+            this.camera = camera;
             this.startTime = start;
             this.endTime = end;
 

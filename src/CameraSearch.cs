@@ -112,8 +112,8 @@ namespace Video
 
         private void DiscoveredDeviceCallback(object sender, DeviceMgr.DiscoverEventArgs e)
         {
-            DiscoveredDevice retval = e.DiscoveredDevice;
-            addRadioButton(retval.Name, retval.IPAddress);
+            DiscoveredDevice device = e.DiscoveredDevice;
+            addRadioButton(device.Name, device.IPAddress);
         }
 
         private void ProgressCallback(object sender, DeviceMgr.ProgressEventArgs e)

@@ -225,7 +225,6 @@ namespace Video
 		{
 			if(pp == null)
 			{
-				points = null;
 				points = new List<int>();
 				return;
 			}
@@ -437,7 +436,7 @@ namespace Video
 /// A bar whose marked points are x pixel columns of panel1, from 0 to 716. The list passed in is
 /// shared rather than copied, so mouse edits change the caller's list too.
 /// </summary>
-public class UserControl3 : UserControl
+public class TimeSlotBar : UserControl
 {
 	private System.ComponentModel.IContainer components;
 	private System.Windows.Forms.Panel panel1;
@@ -446,7 +445,7 @@ public class UserControl3 : UserControl
 	private List<int> points;
 	
 
-	public UserControl3(List<int> ps)
+	public TimeSlotBar(List<int> ps)
 	{
 		points = ps;
 		InitializeComponent();
@@ -484,7 +483,7 @@ public class UserControl3 : UserControl
 		this.panel1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseDown);
 		this.panel1.MouseUp += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseUp);
 		//
-		// UserControl3
+		// TimeSlotBar
 		//
 		this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
 		this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;

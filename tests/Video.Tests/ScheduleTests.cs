@@ -61,7 +61,7 @@ namespace Video.Tests
 		public void APointsBarKeepsItsMarksWhenThePointerOnlyPassesOver()
 		{
 			List<int> points = new List<int> {5};
-			UserControl3 bar = new UserControl3(points);
+			TimeSlotBar bar = new TimeSlotBar(points);
 			Conf.Call(bar, "panel1_MouseMove", bar, new MouseEventArgs(MouseButtons.None, 0, 5, 10, 0));
 			Assert.Equal(new List<int> {5}, points);
 			Conf.Call(bar, "panel1_MouseMove", bar, new MouseEventArgs(MouseButtons.Right, 0, 5, 10, 0));
