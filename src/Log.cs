@@ -27,7 +27,7 @@ namespace Video
             Assembly asm = Assembly.GetEntryAssembly();
             // Directory of the running executable, everything before the last separator of its
             // path.
-            string s = asm.Location.Substring(0, asm.Location.LastIndexOf(Path.DirectorySeparatorChar));
+            string exeDir = asm.Location.Substring(0, asm.Location.LastIndexOf(Path.DirectorySeparatorChar));
 
             string stile;
             TextWriter w;
@@ -53,8 +53,8 @@ namespace Video
             {
                 // On a failure under another directory the same message is retried once under the
                 // executable directory; a failure there drops it.
-                if (!dir.Equals(s))
-                    LogMyError(logMessage, s);
+                if (!dir.Equals(exeDir))
+                    LogMyError(logMessage, exeDir);
             }
         }
 
