@@ -88,8 +88,6 @@ namespace Video
 		
 		public MainForm()
 		{
-			System.Drawing.Graphics graphics = this.CreateGraphics();
-			graphics.Dispose();
 	
 			// Leaves 60 pixels below the menu and toolbar and 10 pixels across. Every panel size
 			// later in the class is derived from these two values.

@@ -35,8 +35,6 @@ namespace Video
 			screenW = Screen.PrimaryScreen.WorkingArea.Width;
 			this.InitializeComponent();
 			this.Size = new Size(screenW, screenH - 155);
-			Graphics g = this.CreateGraphics();
-			g.Dispose();
 			this.ClientSize = new Size(screenW, screenH - 155);
 			//Configurazione del chooser
 			this.tabControl1 = new System.Windows.Forms.TabControl();

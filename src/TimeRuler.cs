@@ -364,7 +364,6 @@ namespace Video
 			fasce.RemoveRange(0,fasce.Count);
 			points.Sort();
 			points=removeDuplicates();
-			Graphics g = this.CreateGraphics();
 			Bitmap bufferBitmap = new Bitmap(this.Width,this.Height);
 			Graphics bufferGraphics = Graphics.FromImage(bufferBitmap);
 			
@@ -437,7 +436,6 @@ namespace Video
 					}
 				}
 			}
-			g.Dispose();
 			bufferGraphics.Dispose();
 			bufferBitmap.Dispose();
 			
