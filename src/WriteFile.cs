@@ -98,7 +98,6 @@ namespace Video
                 StreamWriter sw = new StreamWriter(nomef, false);
                 sw.WriteLine(temp);
                 sw.Close();
-                trovato = false;
             }
             catch
             {
@@ -177,7 +176,6 @@ namespace Video
                 StreamWriter sw = new StreamWriter(nomef, false);
                 sw.WriteLine(temp);
                 sw.Close();
-                trovato = false;
 
             }
             catch
@@ -252,7 +250,6 @@ namespace Video
                 StreamWriter sw = new StreamWriter(nomef, false);
                 sw.WriteLine(temp);
                 sw.Close();
-                trovato = false;
             }
             catch
             {
@@ -328,7 +325,6 @@ namespace Video
                 StreamWriter sw = new StreamWriter(nomef, false);
                 sw.WriteLine(temp);
                 sw.Close();
-                trovato = false;
             }
             catch
             {
