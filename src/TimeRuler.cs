@@ -371,8 +371,8 @@ namespace Video
 			bool punto=false;
 			int s=0;
 			int e=0;
-			int st=0;
-			int x=0;
+			int hours=0;
+			int minutes=0;
 			// The extra step at i == Width acts as a background pixel. It closes a band that runs
 			// to the right edge.
 			for (int i = 0; i <= bufferBitmap.Width; i++)
@@ -393,17 +393,17 @@ namespace Video
 						e=i;
 						// A start at pixel 270 becomes 540 minutes, which is "09:00".
 						s=s*2;
-						st=s/60;
-						os=Convert.ToString(st);
-						if(st<10)
+						hours=s/60;
+						os=Convert.ToString(hours);
+						if(hours<10)
 							os="0"+os;
-						x=s%60;
-						ms=Convert.ToString(x);
-						if(x<10)
+						minutes=s%60;
+						ms=Convert.ToString(minutes);
+						if(minutes<10)
 							ms="0"+ms;
 						// The right edge, pixel 720, gives 1440 minutes (hour 24). It is written
 						// as "00:00".
-						if(st>=24)
+						if(hours>=24)
 						{
 							os="00";
 							ms="00";
@@ -412,15 +412,15 @@ namespace Video
 						
 						
 						e=e*2;
-						st=e/60;
-						oe=Convert.ToString(st);
-						if(st<10)
+						hours=e/60;
+						oe=Convert.ToString(hours);
+						if(hours<10)
 							oe="0"+oe;
-						x=e%60;
-						me=Convert.ToString(x);
-						if(x<10)
+						minutes=e%60;
+						me=Convert.ToString(minutes);
+						if(minutes<10)
 							me="0"+me;
-						if(st>=24)
+						if(hours>=24)
 						{
 							oe="00";
 							me="00";
